@@ -22,6 +22,8 @@ public class MP_P1 : MonoBehaviour {
 
 	void Update () 
 	{			
+		p1_ReloadTimer -= Time.deltaTime;
+
 		// The aim test uses the mouse position, so a click only fires if it lands right of the
 		// camera centre.
 		if(Input.GetMouseButtonDown(0))		
@@ -44,8 +46,7 @@ public class MP_P1 : MonoBehaviour {
 						p1_Misfire = true;
 					}
 					
-					// p1_ReloadTimer is set here but never counted down, so after one shot with a
-					// positive reset value, no more shots fire.
+					// p1_ReloadTimer is counted down each frame, so the next shot fires once the reload time has passed.
 					if(p1_Misfire == false && p1_ReloadTimer <= 0)
 					{
 						p1_ReloadTimer = p1_ReloadTimerReset;

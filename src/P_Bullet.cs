@@ -21,12 +21,11 @@ public class P_Bullet : MonoBehaviour
     public RaycastHit2D Ray;
 	void Start()
 	{
-		// Launch velocity uses the Speed set in the Inspector; the upgrade bonus added next only
-		// raises the trail threshold checked in FixedUpdate.
-		GetComponent<Rigidbody2D>().velocity = transform.TransformDirection(Vector3.right) * Speed;
-
 		// Each "Speed" upgrade level adds 2; for example, level 3 adds 6.
 		Speed += PlayerPrefs.GetInt("Speed") * 2;
+
+		// Launch velocity uses the boosted Speed, which also sets the trail threshold checked in FixedUpdate.
+		GetComponent<Rigidbody2D>().velocity = transform.TransformDirection(Vector3.right) * Speed;
 
 		// The type is kept even when its stock is zero, so the special behaviour still applies to
 		// a bullet fired with none left.
