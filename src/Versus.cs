@@ -3,7 +3,6 @@ using UnityEngine.Analytics;
 using UnityEngine.UI;
 using UnityEngine.EventSystems;
 using GameUp;
-using GameUp.SessionClient;
 
 using System.Collections.Generic;
 

@@ -73,7 +73,12 @@ namespace UnityEngine
 		public static void DeleteKey(string key) { values.Remove(key); dirty = true; }
 		public static void DeleteAll() { values.Clear(); dirty = true; }
 
-		// For the host's "prefs" command: every key with its value.
 		internal static IEnumerable<KeyValuePair<string, object>> All { get { return values.OrderBy(kv => kv.Key, StringComparer.Ordinal); } }
+	}
+
+	public static partial class Engine
+	{
+		// For the host's "prefs" command: every key with its value.
+		public static IEnumerable<KeyValuePair<string, object>> Prefs { get { return PlayerPrefs.All; } }
 	}
 }
