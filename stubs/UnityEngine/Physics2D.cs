@@ -2,6 +2,7 @@
 // the step that moves bodies and reports the contacts that start (no collision response).
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -193,25 +194,34 @@ namespace UnityEngine
 				boxes.Add((c, body, c.bounds, d));
 			}
 			var now = new HashSet<(Collider2D, Collider2D)>();
-			var started = new List<int[]>();
+			var started = new List<(int i, int j, float t)>();
 			for (int i = 0; i < boxes.Count; i++)
 				for (int j = i + 1; j < boxes.Count; j++)
 				{
 					var a = boxes[i];
 					var b = boxes[j];
-					if (a.body == b.body || !Swept(a.box, a.d, b.box, b.d) || !Collides(a.c, a.body, b.c, b.body)) continue;
+					if (a.body == b.body || !Collides(a.c, a.body, b.c, b.body)) continue;
+					float t = Swept(a.box, a.d, b.box, b.d);
+					if (t < 0) continue;
 					var key = Key(a.c, b.c);
 					now.Add(key);
-					if (!contacts.Contains(key)) started.Add(new[] { i, j });
+					if (!contacts.Contains(key)) started.Add((i, j, t));
 				}
 			contacts = now;
 			ignoredPairs.RemoveWhere(p => p.Item1 == null || p.Item2 == null);
-			foreach (int[] s in started)
+			// In the order the bodies reach them; a moving body stops at its first solid contact of the step, as with
+			// continuous detection, so the boxes behind it are not hit.
+			var stopped = new HashSet<Rigidbody2D>();
+			foreach (var s in started.OrderBy(s => s.t))
 			{
-				var a = boxes[s[0]];
-				var b = boxes[s[1]];
+				var a = boxes[s.i];
+				var b = boxes[s.j];
 				if (!a.c.enabled || !b.c.enabled || !a.c.gameObject.activeInHierarchy || !b.c.gameObject.activeInHierarchy) continue;
-				if (a.c.isTrigger || b.c.isTrigger)
+				bool solid = !a.c.isTrigger && !b.c.isTrigger;
+				if (solid && (stopped.Contains(a.body) || stopped.Contains(b.body))) { contacts.Remove(Key(a.c, b.c)); continue; }
+				if (solid && a.body != null && a.d != Vector2.zero) stopped.Add(a.body);
+				if (solid && b.body != null && b.d != Vector2.zero) stopped.Add(b.body);
+				if (!solid)
 				{
 					Send(a.c, a.body, "OnTriggerEnter2D", b.c);
 					Send(b.c, b.body, "OnTriggerEnter2D", a.c);
@@ -242,12 +252,13 @@ namespace UnityEngine
 			return h != null && h.enabled && b != null && h.connectedBody == b;
 		}
 
-		// Whether the boxes, each moved by its displacement d during the step, overlap at some time of it.
-		static bool Swept(Bounds a, Vector2 da, Bounds b, Vector2 db)
+		// The first time of the step (0 to 1) at which the boxes, each moved by its displacement d during the step,
+		// overlap; -1 when they don't.
+		static float Swept(Bounds a, Vector2 da, Bounds b, Vector2 db)
 		{
 			Vector2 d = da - db, p = (Vector2)(a.center - b.center) - d, e = (Vector2)(a.extents + b.extents);
 			float t0 = 0f, t1 = 1f;
-			return Overlap(p.x, d.x, e.x, ref t0, ref t1) && Overlap(p.y, d.y, e.y, ref t0, ref t1);
+			return Overlap(p.x, d.x, e.x, ref t0, ref t1) && Overlap(p.y, d.y, e.y, ref t0, ref t1) ? t0 : -1f;
 		}
 
 		// Narrows [t0, t1] to the times when |p + d t| < e; touching edges do not count.
