@@ -292,6 +292,13 @@ namespace UnityEngine
 			foreach (var d in due) DestroyNow(d.Key);
 		}
 
+		// An enabled behaviour of an active object is disabled before it is destroyed, as in Unity.
+		static void Disable(Component c)
+		{
+			var mb = c as MonoBehaviour;
+			if (mb != null && mb.awoken && mb.enabled && c.gameObject.activeInHierarchy) Call(mb, "OnDisable", null);
+		}
+
 		static void DestroyNow(Object obj)
 		{
 			if (obj.destroyed) return;
@@ -299,6 +306,7 @@ namespace UnityEngine
 			if (go == null)
 			{
 				var c = (Component)obj;
+				Disable(c);
 				if (c is MonoBehaviour && ((MonoBehaviour)c).awoken) Call(c, "OnDestroy", null);
 				c.destroyed = true;
 				c.gameObject.components.Remove(c);
@@ -306,7 +314,10 @@ namespace UnityEngine
 			}
 			foreach (Transform child in go.transform.children.ToArray()) DestroyNow(child.gameObject);
 			foreach (Component c in go.components.ToArray())
+			{
+				Disable(c);
 				if (c is MonoBehaviour && ((MonoBehaviour)c).awoken) Call(c, "OnDestroy", null);
+			}
 			go.destroyed = true;
 			foreach (Component c in go.components) c.destroyed = true;
 			if (go.transform.parentTransform != null) go.transform.parentTransform.children.Remove(go.transform);

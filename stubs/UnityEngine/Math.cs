@@ -156,8 +156,7 @@ namespace UnityEngine
 				wa = (float)(Math.Sin((1 - t) * th) / s); wb = (float)(Math.Sin(t * th) / s);
 			}
 			Quaternion q = new Quaternion(a.x * wa + b.x * wb, a.y * wa + b.y * wb, a.z * wa + b.z * wb, a.w * wa + b.w * wb);
-			float m = (float)Math.Sqrt(Dot(q, q));
-			return new Quaternion(q.x / m, q.y / m, q.z / m, q.w / m);
+			return q.Normalized();
 		}
 
 		public static Quaternion operator *(Quaternion a, Quaternion b)
@@ -174,6 +173,13 @@ namespace UnityEngine
 			Vector3 u = new Vector3(q.x, q.y, q.z);
 			Vector3 t = 2f * Vector3.Cross(u, v);
 			return v + q.w * t + Vector3.Cross(u, t);
+		}
+
+		// A rotation is stored with length 1, as Unity does with what a script assigns.
+		internal Quaternion Normalized()
+		{
+			float m = (float)Math.Sqrt(Dot(this, this));
+			return m < 1e-6f ? identity : new Quaternion(x / m, y / m, z / m, w / m);
 		}
 
 		public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
