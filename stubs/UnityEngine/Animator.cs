@@ -24,7 +24,7 @@ namespace UnityEngine
 		string state;
 		float time;
 		bool fresh;
-		int startFrame = -1, plays;
+		int startFrame = -1, plays, lastFrame = -1;
 
 		// Host: a state's clip length and events; the first clip added is the default state.
 		public void AddClip(string state, float length, params (float time, string function)[] events)
@@ -63,6 +63,10 @@ namespace UnityEngine
 		// state that has run past its length gives way to the default state; the default state stops at its end.
 		internal override void EngineUpdate()
 		{
+			// Re-activated or re-enabled after a pause: it starts over from the default state, unless a state was
+			// played this frame.
+			if (lastFrame >= 0 && lastFrame != Time.frameCount - 1 && startFrame != Time.frameCount) state = null;
+			lastFrame = Time.frameCount;
 			if (state == null)
 			{
 				if (clips.Count == 0) return;
