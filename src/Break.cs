@@ -51,7 +51,7 @@ public class Break : MonoBehaviour
 				glassbreak.Play ();
 			}
 			rules.smashedBottle = true;
-			if (!heroicLabs.ach26) {
+			if (!heroicLabs.ach26 && rules.heroicLabs.session != null) {
 				// Achievement 26 is reported once per bottle; the unlock UI only runs when the
 				// server count reaches 100.
 				rules.heroicLabs.session.Achievement (rules.heroicLabs.achievements [26], 1, delegate() {

@@ -1,0 +1,219 @@
+using System;
+using System.Linq;
+using Example;
+using UnityEngine;
+using Xunit;
+
+// The classic duel (J9), level up (J10), the death screen (J11) and in-duel achievements (J18), then the rules they rest on.
+public class GameTests
+{
+	// A duel of an English player on a PC; its first frame has run.
+	static Rules Duel(int seed)
+	{
+		Host.Boot("Game", seed: seed);
+		PlayerPrefs.SetString("Language", "English");
+		PlayerPrefs.SetString("Device", "PC");
+		return UnityEngine.Object.FindObjectOfType<Rules>();
+	}
+
+	// A command that loads the next duel, and that duel's first frame.
+	static Rules Next(string command)
+	{
+		Host.Run(command);
+		Engine.Frame();
+		return UnityEngine.Object.FindObjectOfType<Rules>();
+	}
+
+	static void Until(Func<bool> done, float seconds = 10)
+	{
+		for (int i = 0; i < seconds * 60 && !done(); i++) Engine.Frame();
+	}
+
+	static bool Shown(string name) { return GameObject.Find(name) != null; }
+
+	static string Text(string name) { return Host.Run("text " + name).Substring(name.Length + 2); }
+
+	// Waits until the enemy draws and clicks on its chest; returns the speed of Pooli's bullet.
+	static float ShootEnemy(Rules r)
+	{
+		Until(() => r.Enemy.DecisionMade);
+		Host.Run("click 8 2.2");
+		Func<Rigidbody2D> bullet = () => GameObject.Find("P_Bullet(Clone)")?.GetComponent<Rigidbody2D>();
+		Until(() => bullet() != null && bullet().velocity.sqrMagnitude > 0, 1);
+		float speed = bullet().velocity.magnitude;
+		Until(() => r.Enemy.Dead, 1);
+		return speed;
+	}
+
+	[Fact]
+	public void DuelRound_EnemyDraws_ClickShootsIt_ThenNextDuel()
+	{
+		Rules r = Duel(4);
+		ShootEnemy(r);
+		Engine.Frame();
+		Assert.Equal("1", Text("Score"));
+		Assert.Equal("100", Text("Fame"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Kills"));
+		Assert.EndsWith("s", Text("Reaction"));
+		Assert.Contains(UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text>(), t => t.name == "GainLoss(Clone)" && t.text == "+ 100");
+
+		Until(() => Shown("restartNotification"));
+		Assert.True(Shown("restartNotification"));
+		Next("button Rules.NextDuelButton");
+		Assert.Equal("Game", Application.loadedLevelName);
+		Assert.Equal("2", Text("DeulNum"));
+		Assert.Equal("1", Text("Score"));
+		Assert.Empty(Engine.Errors);
+	}
+
+	[Fact]
+	public void LevelUp_ShowsUnlock_BulletSpeedMakesTheNextBulletFaster()
+	{
+		Rules r = Duel(4);
+		Until(() => r.Enemy.DecisionMade);
+		PlayerPrefs.SetFloat("EXP", 990);
+		float speed = ShootEnemy(r);
+		Engine.Frame();
+		Assert.True(Shown("LevelUpScreen"));
+		Assert.Equal("YOU'RE NOW LEVEL 2!", Text("LvlNum"));
+		Assert.Equal("RAZOR BULLETS UNLOCKED", Text("UnlockText"));
+
+		Host.Run("button Rules.IncreaseBulletSpeed");
+		Assert.False(Shown("LevelUpScreen"));
+		Assert.Equal(1f, Time.timeScale);
+		r = Next("load Game");
+		Assert.Equal(speed + 2, ShootEnemy(r), 3);
+	}
+
+	[Fact]
+	public void DeathScreen_NewHiScore_ContinueWithALife()
+	{
+		Rules r = Duel(4);
+		ShootEnemy(r);
+		Until(() => Shown("restartNotification"));
+		Next("button Rules.NextDuelButton");
+		PlayerPrefs.SetInt("Lives", 2);
+		Until(() => Shown("DeathScreen"), 15);
+		Engine.Frame();
+		Assert.Equal("NEW HI-SCORE: 1", Text("DeathScreenScore"));
+		Assert.Equal("x2", Text("Lifes"));
+		Assert.Equal("CONTINUE", Text("BuyLifeText"));
+		Assert.Equal(1, PlayerPrefs.GetInt("HiScore"));
+		Assert.Equal(1L, GameUp.Service.Score("lifetime", SystemInfo.deviceUniqueIdentifier));
+
+		Next("button Rules.Continue");
+		Assert.Equal("Game", Application.loadedLevelName);
+		Assert.Equal("1", Text("Score"));
+		Assert.Equal("3", Text("DeulNum"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Lives"));
+	}
+
+	[Fact]
+	public void Achievements_ShowTheirPopupOnlineAndAreNotReportedTwice()
+	{
+		Rules r = Duel(8);
+		Until(() => PlayerPrefs.GetString("PlayingOnline") == "True");
+		Engine.Seed(8);
+		r = Next("load Game");
+		ShootEnemy(r);
+		Until(() => r.heroicLabs.achievementUnlocked, 1);
+		Assert.Equal("YOUR DAD WOULD BE PROUD OF YOU", Text("AchievementName"));
+		Assert.Equal("Killed a bad guy.", Text("AchievementDescription"));
+
+		Engine.Seed(8);
+		r = Next("load Game");
+		ShootEnemy(r);
+		Engine.Frames(30);
+		Assert.Equal("", Text("AchievementName"));
+		Assert.Equal(1, GameUp.Service.Requests.Count(q => q.StartsWith("Achievement ach3 ")));
+	}
+
+	[Fact]
+	public void Misfire_ClickBeforeTheEnemyDraws_FiresNothingThisRound()
+	{
+		Rules r = Duel(4);
+		Host.Run("click 8 2.2");
+		Until(() => r.Enemy.DecisionMade);
+		Host.Run("click 8 2.2");
+		Engine.Frames(30);
+		Assert.False(Shown("P_Bullet(Clone)"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Shots"));
+		// The enemy still fires: here it shoots the gun out of her hand and the round ends without a kill.
+		Until(() => Shown("restartNotification"));
+		Assert.True(Shown("restartNotification"));
+		Assert.Equal("0", Text("Score"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Kills"));
+	}
+
+	[Fact]
+	public void Innocent_KillingCostsFame_SparingPaysInTheNextDuel()
+	{
+		Rules r = Duel(2);
+		PlayerPrefs.SetInt("Fame", 500);
+		ShootEnemy(r);
+		Engine.Frame();
+		Assert.Equal("350", Text("Fame"));
+		Assert.Equal("0", Text("Score"));
+		Assert.Equal(1, PlayerPrefs.GetInt("Innocents"));
+		Assert.True(r.Fade.GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("Innocent_Died"));
+
+		r = Duel(11);
+		Until(() => Shown("restartNotification"));
+		Assert.Equal(0, PlayerPrefs.GetInt("Kills"));
+		Next("button Rules.NextDuelButton");
+		Assert.Equal("1", Text("Score"));
+		Assert.Equal("50", Text("Fame"));
+	}
+
+	[Fact]
+	public void LevelUnlocks_OpenTheBulletShopLocksOfTheLevelReached()
+	{
+		Duel(4);
+		PlayerPrefs.SetInt("LVL", 4);
+		PlayerPrefs.SetFloat("EXP", 1100);
+		Engine.Frame();
+		Assert.Equal("ABSORBING BULLETS UNLOCKED", Text("UnlockText"));
+		Host.Run("button Rules.IncreaseLuckSkill");
+		Host.Run("button Rules.OpenBulletShop");
+		Assert.False(Shown("Lock02"));
+		Assert.False(Shown("Lock05"));
+		Assert.True(Shown("Lock10"));
+		Assert.True(Shown("Lock12"));
+	}
+
+	[Fact]
+	public void Luck_OnePointMakesTheBorderlineEnemyInnocent()
+	{
+		// Seed 29 rolls exactly 10 for innocence (innocent below 10 + Luck): armed without Luck, innocent with one point.
+		Rules r = Duel(29);
+		Until(() => r.Enemy.DecisionMade);
+		Assert.EndsWith("sprite=enemy arm 0", Host.Run("find E_Arm3"));
+		PlayerPrefs.SetFloat("EXP", 1100);
+		Engine.Frame();
+		Assert.True(Shown("LevelUpScreen"));
+		Host.Run("button Rules.IncreaseLuckSkill");
+		Engine.Seed(29);
+		r = Next("load Game");
+		Until(() => r.Enemy.DecisionMade);
+		Assert.Matches("sprite=enemy arm [345]$", Host.Run("find E_Arm3"));
+	}
+
+	[Fact]
+	public void Continue_WithoutLives_OpensTheShop_PlayAgainStartsOver()
+	{
+		Duel(4);
+		Until(() => Shown("DeathScreen"), 15);
+		Engine.Frame();
+		Assert.Equal("SCORE: 0", Text("DeathScreenScore"));
+		Assert.False(Shown("Lifes"));
+		Host.Run("button Rules.Continue");
+		Assert.True(Shown("shop"));
+		Assert.Equal("Game", Application.loadedLevelName);
+
+		Host.Run("button Rules.PlayAgain");
+		Assert.True(Shown("restartNotification"));
+		Next("button Rules.NextDuelButton");
+		Assert.Equal("1", Text("DeulNum"));
+		Assert.Equal("1.00", Text("Difficulty"));
+	}
+}
