@@ -3,6 +3,7 @@ using System.Linq;
 using Example;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // The bottle-shooting break (J16) and Break's 100 bottles achievement, then the bottle combo.
 public class BottlesTests
@@ -16,13 +17,6 @@ public class BottlesTests
 		Engine.Frames(30);
 		return UnityEngine.Object.FindObjectOfType<Player>();
 	}
-
-	static void Until(Func<bool> done, float seconds = 10)
-	{
-		for (int i = 0; i < seconds * 60 && !done(); i++) Engine.Frame();
-	}
-
-	static string Text(string name) { return Host.Run("text " + name).Substring(name.Length + 2); }
 
 	// Waits for a bottle flying over the room's right half and clicks where the bullet will meet it; true if it broke.
 	static bool ShootBottle(Player p)

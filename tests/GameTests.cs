@@ -3,19 +3,11 @@ using System.Linq;
 using Example;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // The classic duel (J9), level up (J10), the death screen (J11) and in-duel achievements (J18), then the rules they rest on.
 public class GameTests
 {
-	// A duel of an English player on a PC; its first frame has run.
-	static Rules Duel(int seed)
-	{
-		Host.Boot("Game", seed: seed);
-		PlayerPrefs.SetString("Language", "English");
-		PlayerPrefs.SetString("Device", "PC");
-		return UnityEngine.Object.FindObjectOfType<Rules>();
-	}
-
 	// A command that loads the next duel, and that duel's first frame.
 	static Rules Next(string command)
 	{
@@ -23,15 +15,6 @@ public class GameTests
 		Engine.Frame();
 		return UnityEngine.Object.FindObjectOfType<Rules>();
 	}
-
-	static void Until(Func<bool> done, float seconds = 10)
-	{
-		for (int i = 0; i < seconds * 60 && !done(); i++) Engine.Frame();
-	}
-
-	static bool Shown(string name) { return GameObject.Find(name) != null; }
-
-	static string Text(string name) { return Host.Run("text " + name).Substring(name.Length + 2); }
 
 	// Waits until the enemy draws and clicks on its chest; returns the speed of Pooli's bullet.
 	static float ShootEnemy(Rules r)

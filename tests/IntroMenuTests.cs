@@ -14,11 +14,11 @@ using GameUp;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 public class IntroMenuTests
 {
 	static string T(string name) { return GameObject.Find(name).GetComponent<Text>().text; }
-	static bool Shown(string name) { return GameObject.Find(name) != null; }
 	static Setup Menu() { return UnityEngine.Object.FindObjectOfType<Setup>(); }
 	static void Run(params string[] commands) { foreach (string c in commands) Host.Run(c); }
 	static int Requests(string r) { return Service.Requests.Count(x => x == r); }

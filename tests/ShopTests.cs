@@ -6,38 +6,21 @@ using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.UI;
 using Xunit;
+using static Play;
 
 // The bullet shop (J12), customizing (J13), buying lives (J14), video ads and analytics (J15), the debug cheats and
 // the small helpers of the duel (J20), then the rules they rest on.
 public class ShopTests
 {
-	// A duel of an English player on a PC; its first frame has run. With seed 4 the enemy is armed and shoots.
-	static Rules Duel()
-	{
-		Host.Boot("Game", seed: 4);
-		PlayerPrefs.SetString("Language", "English");
-		PlayerPrefs.SetString("Device", "PC");
-		return UnityEngine.Object.FindObjectOfType<Rules>();
-	}
-
 	// The next duel, seeded as the first, once the player is signed in: Rules reads PlayingOnline when it starts.
 	static void OnlineDuel()
 	{
-		Duel();
+		Duel(4);
 		Until(() => PlayerPrefs.GetString("PlayingOnline") == "True");
 		Engine.Seed(4);
 		Host.Run("load Game");
 		Engine.Frame();
 	}
-
-	static void Until(Func<bool> done, float seconds = 10)
-	{
-		for (int i = 0; i < seconds * 60 && !done(); i++) Engine.Frame();
-	}
-
-	static bool Shown(string name) { return GameObject.Find(name) != null; }
-
-	static string Text(string name) { return Host.Run("text " + name).Substring(name.Length + 2); }
 
 	// Waits until the enemy draws and clicks on its chest; returns Pooli's bullet once it flies.
 	static GameObject Shoot(Rules r)
@@ -59,7 +42,7 @@ public class ShopTests
 	[Fact]
 	public void BulletShop_BuysSpecialAmmo_TheChosenOneIsCountedAndSpentByAShot()
 	{
-		Rules r = Duel();
+		Rules r = Duel(4);
 		PlayerPrefs.SetInt("LVL", 12);
 		PlayerPrefs.SetInt("Fame", 2000);
 		Host.Run("button Rules.OpenBulletShop");
@@ -92,7 +75,7 @@ public class ShopTests
 	[Fact]
 	public void Ammo_TheLastRoundFallsBackToDefault_AnEmptyTypeCantBeChosen()
 	{
-		Rules r = Duel();
+		Rules r = Duel(4);
 		PlayerPrefs.SetInt("LVL", 12);
 		PlayerPrefs.SetInt("AntigravAmmo", 1);
 		Host.Run("button Rules.OpenBulletShop");
@@ -114,7 +97,7 @@ public class ShopTests
 	[Fact]
 	public void Customize_BoughtCosmeticAndTrail_AreWornInTheDuel()
 	{
-		Rules r = Duel();
+		Rules r = Duel(4);
 		PlayerPrefs.SetInt("Fame", 25000);
 		Host.Run("button Rules.ShowHideCustomize");
 		Assert.True(Shown("Customize"));
@@ -142,7 +125,7 @@ public class ShopTests
 	[Fact]
 	public void Customize_BuyThenToggle_NotEnoughFameRefuses_OneCosmeticAtATime()
 	{
-		Rules r = Duel();
+		Rules r = Duel(4);
 		PlayerPrefs.SetInt("Fame", 1400);
 		Host.Run("button Rules.ShowHideCustomize");
 		Host.Run("button Rules.cEars");
@@ -200,7 +183,7 @@ public class ShopTests
 	[Fact]
 	public void VideoAd_InterstitialOnDeath_ChartboostVideoGivesLives_WithAnalytics()
 	{
-		Duel();
+		Duel(4);
 		Die();
 		Assert.Equal(new[] { CBLocation.Default }, Chartboost.ShownInterstitials);
 		Assert.False(Shown("videoAdButton"));
@@ -241,7 +224,7 @@ public class ShopTests
 	[Fact]
 	public void DebugCheats_Pause_FpsCounter_FameText_CollisionSound()
 	{
-		Rules r = Duel();
+		Rules r = Duel(4);
 		UnityEngine.Object.FindObjectOfType<DebugMode>().Debug = true;
 		PlayerPrefs.SetInt("Fame", 100);
 		Host.Run("key F");

@@ -5,6 +5,7 @@ using System.Linq;
 using Example;
 using UnityEngine;
 using Xunit;
+using static Play;
 
 // Versus (J17) and the online match (J19), then the rules they rest on. Player 1 stands on the left and taps the
 // right half, player 2 the other way round; (6, -1.2) is player 2's chest, (5.1, 0.5) his gun hand, (0.5, 3) the bulb.
@@ -16,11 +17,6 @@ public class VersusMatchTests
 		return UnityEngine.Object.FindObjectOfType<Versus>();
 	}
 
-	static void Until(Func<bool> done, float seconds = 1)
-	{
-		for (int i = 0; i < seconds * 60 && !done(); i++) Engine.Frame();
-	}
-
 	// Waits for the bulb to light up.
 	static void Lit(Versus v)
 	{
@@ -29,8 +25,6 @@ public class VersusMatchTests
 	}
 
 	static int Count(string name) { return Engine.SceneObjects.Count(go => go.name == name); }
-
-	static string Text(string name) { return GameObject.Find(name).GetComponent<UnityEngine.UI.Text>().text; }
 
 	static float Alpha(GameObject go) { return go.GetComponent<SpriteRenderer>().color.a; }
 
@@ -48,7 +42,7 @@ public class VersusMatchTests
 		Host.Run("click 6 -1.2");
 		Assert.True(v.shot.isPlaying);
 		Assert.Equal(1, Count("p1_Shell(Clone)"));
-		Until(() => v.p2_Dead);
+		Until(() => v.p2_Dead, 1);
 		Assert.Equal(1, PlayerPrefs.GetInt("p1_versus_score"));
 		Assert.Equal("1", Text("Score"));
 		Assert.True(v.p1_ShotFirst);
@@ -60,7 +54,7 @@ public class VersusMatchTests
 		Assert.Equal("1", Text("Score"));
 		Lit(next);
 		Host.Run("click -6 -1.2");
-		Until(() => next.p1_Dead);
+		Until(() => next.p1_Dead, 1);
 		Assert.Equal("1", Text("Score2"));
 		Assert.Equal("1", Text("Score"));
 	}
@@ -171,7 +165,7 @@ public class VersusMatchTests
 		Versus v = Round(6);
 		Lit(v);
 		Host.Run("click 5.1 0.5");
-		Until(() => v.p2_GunLost);
+		Until(() => v.p2_GunLost, 1);
 		Assert.Equal(v.p2_arm, GameObject.Find("E_Arm3").GetComponent<SpriteRenderer>().sprite);
 		GameObject gun = GameObject.Find("p2_Pistol(Clone)");
 		Assert.Equal("E_Pistol", gun.tag);
@@ -185,7 +179,7 @@ public class VersusMatchTests
 		Host.Run("seconds 4");
 		Assert.Same(v, UnityEngine.Object.FindObjectOfType<Versus>());
 		Host.Run("click 6 -1.2");
-		Until(() => v.p2_Dead);
+		Until(() => v.p2_Dead, 1);
 		Assert.Equal(1, PlayerPrefs.GetInt("p1_versus_score"));
 	}
 
@@ -197,7 +191,7 @@ public class VersusMatchTests
 			Versus v = Round(7, offline);
 			Lit(v);
 			Host.Run("click 0.5 3");
-			Until(() => v.bulbshot);
+			Until(() => v.bulbshot, 1);
 			Engine.Frames(3);
 			Assert.Equal(5, Count("shard(Clone)"));
 			Assert.True(GameObject.Find("Break").GetComponent<AudioSource>().isPlaying);
@@ -240,7 +234,7 @@ public class VersusMatchTests
 		Assert.Equal(0, Count("p2_Bullet(Clone)"));
 		Host.Run("touch -6 -1.2");
 		Assert.Equal(1, Count("p2_Bullet(Clone)"));
-		Until(() => v.p1_Dead);
+		Until(() => v.p1_Dead, 1);
 		Assert.True(v.bulbshot);
 	}
 }

@@ -28,7 +28,7 @@ namespace GameUp
 		}
 	}
 
-	public class Leaderboard : IEnumerable<Leaderboard.Entry>
+	public class Leaderboard : ItemList<Leaderboard.Entry>
 	{
 		public class Entry
 		{
@@ -45,20 +45,10 @@ namespace GameUp
 		public readonly string Id;
 		public readonly Entry[] Entries;
 
-		internal Leaderboard(string id, Entry[] entries)
+		internal Leaderboard(string id, Entry[] entries) : base(entries)
 		{
 			Id = id;
 			Entries = entries;
-		}
-
-		public IEnumerator<Entry> GetEnumerator()
-		{
-			return ((IEnumerable<Entry>)Entries).GetEnumerator();
-		}
-
-		IEnumerator IEnumerable.GetEnumerator()
-		{
-			return GetEnumerator();
 		}
 	}
 
@@ -97,23 +87,34 @@ namespace GameUp
 		}
 	}
 
-	public class AchievementList : IEnumerable<Achievement>
+	// A list answered by the service, enumerable like the SDK's.
+	public class ItemList<T> : IEnumerable<T>
 	{
-		public readonly Achievement[] Achievements;
+		readonly T[] items;
 
-		internal AchievementList(Achievement[] achievements)
+		internal ItemList(T[] items)
 		{
-			Achievements = achievements;
+			this.items = items;
 		}
 
-		public IEnumerator<Achievement> GetEnumerator()
+		public IEnumerator<T> GetEnumerator()
 		{
-			return ((IEnumerable<Achievement>)Achievements).GetEnumerator();
+			return ((IEnumerable<T>)items).GetEnumerator();
 		}
 
 		IEnumerator IEnumerable.GetEnumerator()
 		{
 			return GetEnumerator();
+		}
+	}
+
+	public class AchievementList : ItemList<Achievement>
+	{
+		public readonly Achievement[] Achievements;
+
+		internal AchievementList(Achievement[] achievements) : base(achievements)
+		{
+			Achievements = achievements;
 		}
 	}
 
@@ -132,23 +133,10 @@ namespace GameUp
 		}
 	}
 
-	public class MatchList : IEnumerable<Match>
+	public class MatchList : ItemList<Match>
 	{
-		readonly Match[] matches;
-
-		internal MatchList(Match[] matches)
+		internal MatchList(Match[] matches) : base(matches)
 		{
-			this.matches = matches;
-		}
-
-		public IEnumerator<Match> GetEnumerator()
-		{
-			return ((IEnumerable<Match>)matches).GetEnumerator();
-		}
-
-		IEnumerator IEnumerable.GetEnumerator()
-		{
-			return GetEnumerator();
 		}
 	}
 
@@ -166,23 +154,10 @@ namespace GameUp
 		}
 	}
 
-	public class MatchTurnList : IEnumerable<MatchTurn>
+	public class MatchTurnList : ItemList<MatchTurn>
 	{
-		readonly MatchTurn[] turns;
-
-		internal MatchTurnList(MatchTurn[] turns)
+		internal MatchTurnList(MatchTurn[] turns) : base(turns)
 		{
-			this.turns = turns;
-		}
-
-		public IEnumerator<MatchTurn> GetEnumerator()
-		{
-			return ((IEnumerable<MatchTurn>)turns).GetEnumerator();
-		}
-
-		IEnumerator IEnumerable.GetEnumerator()
-		{
-			return GetEnumerator();
 		}
 	}
 }

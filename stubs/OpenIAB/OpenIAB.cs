@@ -90,41 +90,12 @@ namespace OnePF
 			restoreFailedEvent = null;
 		}
 
-		internal static void BillingSupported()
-		{
-			if (billingSupportedEvent != null)
-				billingSupportedEvent();
-		}
-
-		internal static void QueryInventorySucceeded(Inventory inventory)
-		{
-			if (queryInventorySucceededEvent != null)
-				queryInventorySucceededEvent(inventory);
-		}
-
-		internal static void PurchaseSucceeded(Purchase purchase)
-		{
-			if (purchaseSucceededEvent != null)
-				purchaseSucceededEvent(purchase);
-		}
-
-		internal static void PurchaseFailed(int errorCode, string error)
-		{
-			if (purchaseFailedEvent != null)
-				purchaseFailedEvent(errorCode, error);
-		}
-
-		internal static void ConsumePurchaseSucceeded(Purchase purchase)
-		{
-			if (consumePurchaseSucceededEvent != null)
-				consumePurchaseSucceededEvent(purchase);
-		}
-
-		internal static void ConsumePurchaseFailed(string error)
-		{
-			if (consumePurchaseFailedEvent != null)
-				consumePurchaseFailedEvent(error);
-		}
+		internal static void BillingSupported() { billingSupportedEvent?.Invoke(); }
+		internal static void QueryInventorySucceeded(Inventory inventory) { queryInventorySucceededEvent?.Invoke(inventory); }
+		internal static void PurchaseSucceeded(Purchase purchase) { purchaseSucceededEvent?.Invoke(purchase); }
+		internal static void PurchaseFailed(int errorCode, string error) { purchaseFailedEvent?.Invoke(errorCode, error); }
+		internal static void ConsumePurchaseSucceeded(Purchase purchase) { consumePurchaseSucceededEvent?.Invoke(purchase); }
+		internal static void ConsumePurchaseFailed(string error) { consumePurchaseFailedEvent?.Invoke(error); }
 	}
 
 	public static class OpenIAB
