@@ -49,6 +49,20 @@ public class GameTests
 		Assert.Empty(Engine.Errors);
 	}
 
+	// A hit spurts blood drops, unless the menu's BLOOD setting is HIDE.
+	[Fact]
+	public void Blood_AHitSpurtsDrops_NoneWhileHidden()
+	{
+		foreach (string setting in new[] { "Show", "Hide" })
+		{
+			Rules r = Duel(4);
+			PlayerPrefs.SetString("Blood", setting);
+			ShootEnemy(r);
+			Engine.Seconds(1);
+			Assert.Equal(setting == "Show", Engine.SceneObjects.Any(o => o.name == "drop(Clone)"));
+		}
+	}
+
 	[Fact]
 	public void LevelUp_ShowsUnlock_BulletSpeedMakesTheNextBulletFaster()
 	{
