@@ -76,7 +76,7 @@ namespace Example
 					output.Append(a[1] + ": " + (t == null ? "(no text)" : t.text));
 					break;
 				case "texts":
-					foreach (Text text in UnityEngine.Object.FindObjectsOfType<Text>())
+					foreach (Text text in UnityEngine.Object.FindObjectsOfType<Text>().Where(t => t.enabled))
 						output.AppendLine(text.name + ": " + text.text);
 					break;
 				case "prefs":
