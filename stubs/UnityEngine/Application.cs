@@ -5,9 +5,9 @@ using System.Linq;
 
 namespace UnityEngine
 {
-	public enum RuntimePlatform { OSXEditor, OSXPlayer, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, LinuxPlayer, WP8Player, WebGLPlayer }
+	public enum RuntimePlatform { OSXEditor, WindowsPlayer, WindowsEditor, IPhonePlayer, Android, WP8Player }
 
-	public enum SystemLanguage { Chinese, English, French, German, Portuguese, Russian, Spanish, Unknown }
+	public enum SystemLanguage { Chinese, English, Portuguese, Russian }
 
 	public static class Application
 	{
@@ -55,7 +55,6 @@ namespace UnityEngine
 		public static float timeScale = 1f;
 		public static float fixedDeltaTime = 0.02f;
 		public static float time { get; private set; }
-		public static float unscaledTime { get; private set; }
 		public static int frameCount { get; private set; }
 		public static float deltaTime { get { return inFixedStep ? fixedDeltaTime : scaledDelta; } }
 		public static float unscaledDeltaTime { get { return unscaledDelta; } }
@@ -64,7 +63,7 @@ namespace UnityEngine
 		{
 			timeScale = 1f;
 			fixedDeltaTime = 0.02f;
-			time = unscaledTime = scaledDelta = unscaledDelta = 0;
+			time = scaledDelta = unscaledDelta = 0;
 			frameCount = 0;
 		}
 
@@ -74,7 +73,6 @@ namespace UnityEngine
 			unscaledDelta = seconds;
 			scaledDelta = seconds * timeScale;
 			time += scaledDelta;
-			unscaledTime += seconds;
 		}
 	}
 
@@ -85,13 +83,8 @@ namespace UnityEngine
 		public static void LogWarning(object message) { Log("Warning: " + message); }
 		public static void LogError(object message) { Log("Error: " + message); }
 		public static void LogErrorFormat(string format, params object[] args) { LogError(string.Format(format, args)); }
-		public static void LogException(Exception e) { LogError(e); }
-		public static void DrawLine(Vector3 start, Vector3 end) { }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
-		public static void DrawLine(Vector3 start, Vector3 end, Color color, float duration) { }
-		public static void DrawRay(Vector3 start, Vector3 dir) { }
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
-		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
 	}
 
 	public static class Screen
