@@ -84,7 +84,6 @@ namespace Example
 						output.AppendLine(kv.Key + " = " + Convert.ToString(kv.Value, CultureInfo.InvariantCulture));
 					break;
 				case "find": output.Append(Find(a[1])); break;
-				case "scene": output.Append("scene " + Application.loadedLevelName); break;
 				default: output.Append("unknown command: " + a[0]); break;
 			}
 			return output.ToString().TrimEnd('\n');
