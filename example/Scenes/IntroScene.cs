@@ -46,7 +46,7 @@ namespace Example
 			GameObject cam = Obj("Main Camera");
 			cam.tag = "MainCamera";
 			cam.transform.position = new Vector3(0, 0, -10);
-			cam.AddComponent<Camera>().orthographic = true;
+			cam.AddComponent<Camera>();
 		}
 
 		internal static GameObject Obj(string name, Transform parent = null, bool active = true)

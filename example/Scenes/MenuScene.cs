@@ -17,7 +17,8 @@ namespace Example
 
 			// Translator wakes before Setup, so a first launch straight into the menu takes the device language.
 			Translator tr = Obj("Translator").AddComponent<Translator>();
-			Set(tr, "countryFlags", new[] { Sprite.Blank("USA"), Sprite.Blank("Russia"), Sprite.Blank("Brazil"), Sprite.Blank("China") });
+			Sprite[] flags = { Sprite.Blank("USA"), Sprite.Blank("Russia"), Sprite.Blank("Brazil"), Sprite.Blank("China") };
+			Set(tr, "countryFlags", flags);
 
 			HeroicLabs hl = Obj("HeroicLabs").AddComponent<HeroicLabs>();
 			hl.checkingDataText = Txt("CheckingData", ui, "LOADING").gameObject;
@@ -31,6 +32,7 @@ namespace Example
 
 			Setup s = Obj("Setup").AddComponent<Setup>();
 			s.heroicLabs = hl;
+			s.USA = flags[0]; s.Russia = flags[1]; s.Brazil = flags[2];
 			s.Click = Obj("Click").AddComponent<AudioSource>().gameObject;
 			s.MenuMusic = Obj("MenuMusic").AddComponent<AudioSource>();
 			s.Fade = Obj("Fade", ui, false);

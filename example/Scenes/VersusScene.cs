@@ -95,7 +95,7 @@ namespace Example
 			Set(v, p + "_Chamber", Obj(e + "Chamber", shoulder.transform, 1f * s, 0.1f));
 			Set(v, p + "_Muzzle", muzzle);
 			Set(v, p + "_Bullet", bullet);
-			Set(v, p + "_Shell", Prefab(p + "_Shell", one ? "P_Shell" : "E_Shell", one ? P1Shell : P2Shell, 0.2f, 0.1f));
+			Set(v, p + "_Shell", Prefab(p + "_Shell", "Untagged", one ? P1Shell : P2Shell, 0.2f, 0.1f));
 			Set(v, p + "_pistol", pistol);
 			Set(v, p + "_armed", armed);
 			Set(v, p + "_arm", Sprite.Blank(p + "_arm", 0.3f, 0.2f));
