@@ -270,7 +270,7 @@ public class Rules : MonoBehaviour
         }
         AudioListener.pause = false;
 
-        if (PlayerPrefs.GetString("InnocentDiedBefore") == "No")
+        if (PlayerPrefs.GetString("InnocentDiedBefore") == "No" && Enemy != null)
         {
             PlayerPrefs.SetInt("Score", PlayerPrefs.GetInt("Score") + 1);
             PlayerPrefs.SetInt("Fame", PlayerPrefs.GetInt("Fame") + 50);
@@ -3364,6 +3364,11 @@ public class Rules : MonoBehaviour
             #region Bullets collide
             P_Bullets = GameObject.FindGameObjectsWithTag("P_Bullet");
             E_Bullets = GameObject.FindGameObjectsWithTag("E_Bullet");
+            // The slow motion set below ends here too when no pair is left to test.
+            if (!Pause && Time.timeScale == 0.05f)
+            {
+                Time.timeScale = 1;
+            }
             foreach (GameObject playerBulletObj in P_Bullets)
             {
                 foreach (GameObject enemyBulletObj in E_Bullets)

@@ -27,6 +27,9 @@ public class ThrowingBottles : MonoBehaviour
     {
         bullets = GameObject.FindGameObjectsWithTag("P_Bullet");
         bottles = GameObject.FindGameObjectsWithTag("Bottle");
+        // The slow motion set below ends here too when no pair is left to test.
+        if (!rules.Pause && Time.timeScale == 0.05f)
+        Time.timeScale = 1;
 
         foreach (GameObject bullet in bullets)
         {

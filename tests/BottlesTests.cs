@@ -22,8 +22,7 @@ public class BottlesTests
 	static bool ShootBottle(Player p)
 	{
 		GameObject bottle = null;
-		// After a hit time stays slowed (ThrowingBottles) until the next bottle flies, so this can take a while.
-		Until(() => (bottle = GameObject.FindGameObjectsWithTag("Bottle").FirstOrDefault(b => b.transform.position.x < 10 && b.transform.position.x > 2)) != null, 60);
+		Until(() => (bottle = GameObject.FindGameObjectsWithTag("Bottle").FirstOrDefault(b => b.transform.position.x < 10 && b.transform.position.x > 2)) != null);
 		Rigidbody2D body = bottle.GetComponent<Rigidbody2D>();
 		Vector2 from = p.Shoulder.transform.position, at = bottle.transform.position;
 		float reach = Vector2.Distance(from, p.BulletSpawner.transform.position), speed = p.Bullet.GetComponent<P_Bullet>().Speed;
@@ -43,6 +42,8 @@ public class BottlesTests
 		Assert.True(ShootBottle(p));
 		Assert.Equal("50", Text("Fame"));
 		Assert.Contains(Engine.SceneObjects, o => o.name == "shard(Clone)");
+		Engine.Seconds(1);
+		Assert.Equal(1f, Time.timeScale);
 
 		Until(() => p.Dead, 60);
 		Assert.Equal(0, PlayerPrefs.GetInt("BottleCombo"));

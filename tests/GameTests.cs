@@ -157,9 +157,15 @@ public class GameTests
 		r = Duel(11);
 		Until(() => Shown("restartNotification"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Kills"));
+		Engine.Seed(10); // the next-duel draw sends her to Bottles first: the bonus waits for the duel after it
 		Next("button Rules.NextDuelButton");
+		Assert.Equal("Bottles", Application.loadedLevelName);
+		Assert.Equal("0", Text("Score"));
+		Next("load Game");
+		Next("load Game");
 		Assert.Equal("1", Text("Score"));
 		Assert.Equal("50", Text("Fame"));
+		Assert.Empty(Engine.Errors);
 	}
 
 	[Fact]

@@ -95,6 +95,22 @@ public class ShopTests
 	}
 
 	[Fact]
+	public void AbsorbingAmmo_TakesTheEnemyBulletAway_ThenTimeRunsAtFullSpeed()
+	{
+		Rules r = Duel(4);
+		PlayerPrefs.SetInt("LVL", 12);
+		PlayerPrefs.SetInt("AbsorbingAmmo", 1);
+		Host.Run("button Rules.OpenBulletShop");
+		Host.Run("button Rules.ChooseAbsorbingAmmo");
+		Until(() => Shown("E_Bullet(Clone)"));
+		Host.Run("click 8 2.2");
+		Until(() => r.absorbed, 1);
+		Assert.True(r.absorbed);
+		Engine.Seconds(1);
+		Assert.Equal(1f, Time.timeScale);
+	}
+
+	[Fact]
 	public void Customize_BoughtCosmeticAndTrail_AreWornInTheDuel()
 	{
 		Rules r = Duel(4);
