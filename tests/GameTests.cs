@@ -39,6 +39,8 @@ public class GameTests
 		Assert.Equal(1, PlayerPrefs.GetInt("Kills"));
 		Assert.EndsWith("s", Text("Reaction"));
 		Assert.Contains(UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text>(), t => t.name == "GainLoss(Clone)" && t.text == "+ 100");
+		Engine.Seconds(1);
+		Assert.True(GameObject.Find("E_Torso").transform.position.y < 2.2f);
 
 		Until(() => Shown("restartNotification"));
 		Assert.True(Shown("restartNotification"));

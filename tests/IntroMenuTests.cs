@@ -54,7 +54,7 @@ public class IntroMenuTests
 	[Fact]
 	public void J2_MenuScreensFpsBackgroundsAndLinks()
 	{
-		Host.Boot("Menu", seed: 3);
+		Host.Boot("Menu", seed: 4);
 		Run("frames 5", "button Setup.Play");
 		Assert.True(Shown("ModeSelect") && !Shown("Main"));
 		Run("button Setup.Back_From_SelectMode", "button Setup.Show_Settings");
@@ -141,6 +141,8 @@ public class IntroMenuTests
 		Assert.Equal(-2f, head.position.y);
 		Run("seconds 0.5");
 		Assert.True(head.position.y > -2 && head.position.x < 0);
+		Run("seconds 30");
+		Assert.True(Mathf.Abs(head.position.x) < 8 && Mathf.Abs(head.position.y) < 5);
 
 		Host.Boot("Menu");
 		head = GameObject.Find("Head").transform;
@@ -150,8 +152,11 @@ public class IntroMenuTests
 		Assert.Equal(1, Requests("Achievement ach0 1"));
 		Assert.Equal(("PUPPET MASTER", "Grab Pooli in the main menu."), (T("AchievementName"), T("AchievementDescription")));
 		Assert.True(GameObject.Find("Achievement").GetComponent<Animator>().GetCurrentAnimatorStateInfo(0).IsName("AchievementTop"));
+		Vector2 letGo = head.position;
 		Run("release");
 		Assert.False(Menu().Grab);
+		Run("seconds 2");
+		Assert.True(Vector2.Distance(head.position, letGo) < 1);
 		Assert.Empty(Engine.Errors);
 	}
 

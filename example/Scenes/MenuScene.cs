@@ -62,10 +62,12 @@ namespace Example
 				tiles.HowManyL = -6;
 			}
 
-			// The mascot: Pooli's head dances toward the carrot, which bounces between x = -5 and 5; it can be dragged.
+			// The mascot: Pooli's head dances toward the carrot, which bounces between x = -5 and 5; it can be dragged; linear drag slows it down.
 			GameObject head = Obj("Head");
 			head.transform.position = new Vector3(0, -2, 0);
-			head.AddComponent<Rigidbody2D>().gravityScale = 0;
+			Rigidbody2D headBody = head.AddComponent<Rigidbody2D>();
+			headBody.gravityScale = 0;
+			headBody.drag = 10;
 			Obj("Carrot").transform.position = new Vector3(-5, -4, 0);
 			s.DanceTimerReset = 4; s.Repeats = 0.5f; s.Posi = -1; s.Min = 1; s.Max = 3;
 

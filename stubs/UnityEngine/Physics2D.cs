@@ -14,6 +14,7 @@ namespace UnityEngine
 		public float angularVelocity;
 		public float mass = 1f;
 		public float gravityScale = 1f;
+		public float drag;
 		public bool isKinematic;
 		internal Vector2 force;
 		internal float torque;
@@ -72,7 +73,8 @@ namespace UnityEngine
 	}
 
 	// Joints are not solved: a dynamic body with an enabled hinge moves with its connected body (or stays put
-	// without one); disabling the hinge frees it. Bodies joined by a hinge do not collide with each other.
+	// without one); disabling the hinge frees it. Where hinges close a loop, the body that closes it moves freely,
+	// and the loop with it. Bodies joined by a hinge do not collide with each other.
 	public class HingeJoint2D : Behaviour
 	{
 		public Rigidbody2D connectedBody;
@@ -104,6 +106,7 @@ namespace UnityEngine
 		static readonly uint[] ignoredLayers = new uint[32];
 		static HashSet<(Collider2D, Collider2D)> ignoredPairs = new HashSet<(Collider2D, Collider2D)>();
 		static HashSet<(Collider2D, Collider2D)> contacts = new HashSet<(Collider2D, Collider2D)>();
+		static readonly HashSet<Rigidbody2D> moving = new HashSet<Rigidbody2D>();
 
 		internal static void Reset()
 		{
@@ -283,23 +286,26 @@ namespace UnityEngine
 			Vector2 done;
 			if (moved.TryGetValue(b, out done)) return done;
 			moved[b] = Vector2.zero;
+			moving.Add(b);
 			for (Transform p = b.transform.parent; p != null; p = p.parent)
 			{
 				Rigidbody2D pb = p.GetComponent<Rigidbody2D>();
 				if (pb != null && start.ContainsKey(pb)) { Move(pb, dt, start, moved); break; }
 			}
 			HingeJoint2D hinge = b.GetComponent<HingeJoint2D>();
+			Rigidbody2D other = hinge != null ? hinge.connectedBody : null;
 			Vector3 from = start[b], to;
 			if (b.isKinematic) to = b.transform.position + (Vector3)(b.velocity * dt);
-			else if (hinge != null && hinge.enabled)
+			else if (hinge != null && hinge.enabled && !moving.Contains(other))
 			{
-				Rigidbody2D other = hinge.connectedBody;
 				to = from + (Vector3)(other != null && start.ContainsKey(other) ? Move(other, dt, start, moved) : Vector2.zero);
 				b.velocity = Vector2.zero;
 			}
 			else
 			{
 				b.velocity += (gravity * b.gravityScale + b.force / b.mass) * dt;
+				// Unity's linear drag.
+				b.velocity *= 1f / (1f + dt * b.drag);
 				b.angularVelocity += b.torque / b.mass * Mathf.Rad2Deg * dt;
 				to = from + (Vector3)(b.velocity * dt);
 			}
@@ -313,6 +319,7 @@ namespace UnityEngine
 			}
 			Vector2 d = (Vector2)(b.transform.position - from);
 			moved[b] = d;
+			moving.Remove(b);
 			return d;
 		}
 	}
