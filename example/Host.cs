@@ -13,9 +13,10 @@ namespace Example
 	public static class Host
 	{
 		public static void Boot(string scene = "Intro", string prefs = null, int seed = 1, bool offline = false, string service = null,
-			string platform = null, string language = null)
+			string platform = null, string language = null, bool debug = false)
 		{
 			Engine.Reset();
+			Scenes.Debug = debug;
 			Engine.PrefsFile = prefs;
 			Engine.Seed(seed);
 			GameUp.Service.Reset(service, offline);

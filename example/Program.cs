@@ -9,7 +9,7 @@ namespace Example
 		{
 			string scene = "Intro", prefs = null, service = null, platform = null, language = null;
 			int seed = 1;
-			bool offline = false;
+			bool offline = false, debug = false;
 			for (int i = 0; i < args.Length; i++)
 			{
 				switch (args[i])
@@ -21,10 +21,11 @@ namespace Example
 					case "--language": language = args[++i]; break;
 					case "--seed": seed = int.Parse(args[++i]); break;
 					case "--offline": offline = true; break;
+					case "--debug": debug = true; break;
 					default: Console.Error.WriteLine("unknown option " + args[i]); return 2;
 				}
 			}
-			Host.Boot(scene, prefs, seed, offline, service, platform, language);
+			Host.Boot(scene, prefs, seed, offline, service, platform, language, debug);
 			Console.WriteLine("scene " + Application.loadedLevelName);
 			string line;
 			while ((line = Console.ReadLine()) != null && line.Trim() != "quit" && !Engine.QuitRequested)

@@ -5,6 +5,9 @@ namespace Example
 	// The scenes with their build indexes, as the scripts load them by name and by index.
 	public static class Scenes
 	{
+		// The Inspector toggle Debug of the scenes' DebugMode (the host's --debug option).
+		public static bool Debug;
+
 		public static void Register()
 		{
 			Engine.RegisterScene("Intro", 0, IntroScene.Build);

@@ -51,7 +51,7 @@ namespace Example
 			for (int i = 0; i < 3; i++) r.Enemies[i] = EnemyBody(e, i, r);
 			Obj("Hearts", world, x: 8, y: 5).AddComponent<ParticleSystem>();
 			DebugMode cheats = Obj("DebugMode", world).AddComponent<DebugMode>();
-			cheats.Player = p; cheats.Enemy = e;
+			cheats.Player = p; cheats.Enemy = e; cheats.Debug = Scenes.Debug;
 
 			// Windows at both sides break when a bullet, a gun or an enemy flies out.
 			GameObject shard = Shard();

@@ -1,5 +1,6 @@
 // Stand-in for the Chartboost ads SDK (Chartboost, CBLocation, CBImpressionError): a plain ad service that raises the
-// rewarded video events next frame (filled, or failed to load when Fill is false) and records the interstitials shown.
+// rewarded video events next frame (filled, or failed to load when Fill is false) and records and prints the
+// interstitials shown.
 using System;
 using System.Collections.Generic;
 
@@ -64,8 +65,10 @@ namespace ChartboostSDK
 
 		public static void showInterstitial(CBLocation location)
 		{
-			if (Fill)
-				ShownInterstitials.Add(location);
+			if (!Fill)
+				return;
+			ShownInterstitials.Add(location);
+			UnityEngine.Debug.Log("Chartboost interstitial: " + location);
 		}
 
 		public static void showRewardedVideo(CBLocation location)
