@@ -285,8 +285,8 @@ namespace UnityEngine
 		{
 			Vector2 done;
 			if (moved.TryGetValue(b, out done)) return done;
-			moved[b] = Vector2.zero;
-			moving.Add(b);
+			// A body reached again while it is being moved (a hinge loop) has not moved yet.
+			if (!moving.Add(b)) return Vector2.zero;
 			for (Transform p = b.transform.parent; p != null; p = p.parent)
 			{
 				Rigidbody2D pb = p.GetComponent<Rigidbody2D>();
