@@ -8,16 +8,18 @@ public class LoadingScreen : MonoBehaviour {
 	public GameObject text2;
 		
 	/// <summary>
-	/// OnGUI can run several times per frame, so every run re-hides the overlay and re-binds the
-	/// canvas to the current main camera.
+	/// OnGUI can run several times per frame, so every run re-binds the canvas to the current main
+	/// camera and re-hides the overlay, except while the level load that ShowLS announced is pending.
 	/// </summary>
 	void OnGUI() {
 		GetComponent<Canvas>().renderMode = RenderMode.ScreenSpaceCamera;
 		GetComponent<Canvas>().worldCamera = Camera.main;
 
+		if(!Application.isLoadingLevel) {
 		image.GetComponent<Image>().enabled = false;	
 		text.GetComponent<Text>().enabled = false;	
 		text2.GetComponent<Text>().enabled = false;	
+		}
 		// Keeps the overlay across scene loads, so Intro can find it when it calls ShowLS.
 		DontDestroyOnLoad(transform.gameObject);
 	}

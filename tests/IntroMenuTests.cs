@@ -43,8 +43,12 @@ public class IntroMenuTests
 		Run("seconds 0.6");
 		Assert.True(sound.isPlaying);
 		GameObject overlay = GameObject.Find("LoadingScreen");
-		Run("click 0 0");
+		// The overlay shows over the frame in which the menu loads, and hides once the menu runs.
+		Run("press 0 0");
 		Assert.Equal("Menu", Application.loadedLevelName);
+		Assert.True(overlay.GetComponentInChildren<Image>().enabled && GameObject.Find("LoadingText").GetComponent<Text>().enabled);
+		Run("release");
+		Assert.False(overlay.GetComponentInChildren<Image>().enabled || GameObject.Find("LoadingText").GetComponent<Text>().enabled);
 		Assert.Same(overlay, GameObject.Find("LoadingScreen"));
 		Assert.Single(Engine.SceneObjects, o => o.name == "LoadingScreen");
 		Assert.Equal("LOADING", T("LoadingText"));

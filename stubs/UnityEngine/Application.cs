@@ -24,6 +24,9 @@ namespace UnityEngine
 			loadedLevelName = "";
 		}
 
+		// True from a LoadLevel call until the load takes effect at the end of the frame.
+		public static bool isLoadingLevel { get { return Engine.pendingScene != null; } }
+
 		// Takes effect at the end of the frame.
 		public static void LoadLevel(string name) { Engine.pendingScene = name; }
 
