@@ -230,9 +230,9 @@ public class Player : MonoBehaviour {
 		}
 
 		if(Application.loadedLevelName == "Game" || Application.loadedLevelName == "Versus") {
-			// The && conditions bind tighter than ||. A bullet collision inside the aim range
-			// therefore allows follow-up fire even after a misfire, a lost gun or death.
-			if(ShotMade && !Misfired && !GunLost && !Dead && (Application.loadedLevelName == "Versus" || Application.loadedLevelName == "Bottles" || Enemy.Dead || Enemy.GunLost) || (Rules.BulletsCollideHappened && (PointToRotateTo >= -1.7f && PointToRotateTo <= 0.48f))) {
+			// Follow-up fire needs a shot made, no misfire, the gun in hand and the player alive;
+			// then a dead or disarmed enemy, or a bullet collision inside the aim range, allows it.
+			if(ShotMade && !Misfired && !GunLost && !Dead && ((Application.loadedLevelName == "Versus" || Application.loadedLevelName == "Bottles" || Enemy.Dead || Enemy.GunLost) || (Rules.BulletsCollideHappened && (PointToRotateTo >= -1.7f && PointToRotateTo <= 0.48f)))) {
 				ContinueShootingTimer -= Time.deltaTime;
 
 				// ContinueShootingTimer is a delay before follow-up fire starts. FireRate then
@@ -307,9 +307,9 @@ public class Player : MonoBehaviour {
 			}
 	    }
 		else if(Application.loadedLevelName == "Bottles") { // Bottle shoot start.
-			// As in the Game branch, a bullet collision alone is enough to let follow-up fire
-			// happen. Here there is no angle limit.
-			if(ShotMade && !Misfired && !GunLost && !Dead && (Application.loadedLevelName == "Bottles" || Enemy.Dead || Enemy.GunLost) || Rules.BulletsCollideHappened) {
+			// As in the Game branch, a bullet collision is enough to let follow-up fire happen for
+			// a player who can still shoot. Here there is no angle limit.
+			if(ShotMade && !Misfired && !GunLost && !Dead && ((Application.loadedLevelName == "Bottles" || Enemy.Dead || Enemy.GunLost) || Rules.BulletsCollideHappened)) {
 				ContinueShootingTimer -= Time.deltaTime;
 				
 				if(ContinueShootingTimer <= 0) {

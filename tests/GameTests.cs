@@ -127,6 +127,19 @@ public class GameTests
 		Assert.Equal(1, GameUp.Service.Requests.Count(q => q.StartsWith("Achievement ach3 ")));
 	}
 
+	// Bullets that collided earlier in the round let Pooli fire on, but not once she is dead.
+	[Fact]
+	public void DeadPlayer_FiresNoMore_AfterBulletsCollided()
+	{
+		Rules r = Duel(4);
+		Until(() => r.Player.Dead, 15);
+		r.BulletsCollideHappened = true;
+		Host.Run("click 8 2.2");
+		Engine.Seconds(1);
+		Host.Run("click 8 2.2");
+		Assert.Equal(0, PlayerPrefs.GetInt("Shots"));
+	}
+
 	[Fact]
 	public void Misfire_ClickBeforeTheEnemyDraws_FiresNothingThisRound()
 	{
