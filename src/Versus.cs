@@ -269,8 +269,8 @@ public class Versus : MonoBehaviour
 						
 						bool touchAimed = false;
 						// Input.GetTouch throws when there are fewer touches than the index asked
-						// for, so these reads assume the touches exist.
-						if (EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId) != true) {
+						// for, so each read first checks that the touch exists.
+						if (Input.touchCount > 0 && EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId) != true) {
 							if (Input.GetTouch (0).phase == TouchPhase.Began) {
 								if (Camera.main.ScreenToWorldPoint (Input.GetTouch (0).position).x > Camera.main.transform.position.x) {
 									p1_point = Mathf.Atan2 (Camera.main.ScreenToWorldPoint (Input.GetTouch (0).position).y - p1_Shoulder.transform.position.y, Camera.main.ScreenToWorldPoint (Input.GetTouch (0).position).x - p1_Shoulder.transform.position.x);
@@ -281,18 +281,18 @@ public class Versus : MonoBehaviour
 						// Second touch is checked only when the first did not aim into player 1's
 						// half, letting both players tap at the same time.
 						if (touchAimed != true) {
-							if (EventSystem.current.IsPointerOverGameObject (Input.GetTouch(1).fingerId) != true) {
+							if (Input.touchCount > 1 && EventSystem.current.IsPointerOverGameObject (Input.GetTouch(1).fingerId) != true) {
 								if (Input.GetTouch (1).phase == TouchPhase.Began) {
 									if (Camera.main.ScreenToWorldPoint (Input.GetTouch (1).position).x > Camera.main.transform.position.x) {
 										p1_point = Mathf.Atan2 (Camera.main.ScreenToWorldPoint (Input.GetTouch (1).position).y - p1_Shoulder.transform.position.y, Camera.main.ScreenToWorldPoint (Input.GetTouch (1).position).x - p1_Shoulder.transform.position.x);
+										touchAimed = true;
 									}
 								}
 							}
 						}
-						// Unlike the mouse path, this check runs every frame with the last stored
-						// p1_point, not only on a new tap, so one valid aim keeps firing each time
-						// reload ends.
-						if (p1_point >= -1.7f && p1_point <= 0.48f) {
+						// As in the mouse path, only a new tap into player 1's half aims and fires;
+						// a stored p1_point is not used again.
+						if (touchAimed && p1_point >= -1.7f && p1_point <= 0.48f) {
 							p1_Shoulder.transform.eulerAngles = new Vector3 (0f, 0f, p1_point * 57.29578f);
 							if (timer > 0) {
 								p1_Misfire = true;
@@ -372,7 +372,7 @@ public class Versus : MonoBehaviour
 					if (Application.platform == RuntimePlatform.Android || Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.WP8Player) {
 
 						bool touchAimed = false;
-						if (EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId) != true) {
+						if (Input.touchCount > 0 && EventSystem.current.IsPointerOverGameObject (Input.GetTouch (0).fingerId) != true) {
 							if (Input.GetTouch (0).phase == TouchPhase.Began) {
 								if (Camera.main.ScreenToWorldPoint (Input.GetTouch (0).position).x < Camera.main.transform.position.x) {
 									p2_point = Mathf.Atan2 (p2_Shoulder.transform.position.y - Camera.main.ScreenToWorldPoint (Input.GetTouch (0).position).y, p2_Shoulder.transform.position.x - Camera.main.ScreenToWorldPoint (Input.GetTouch (0).position).x);
@@ -381,17 +381,17 @@ public class Versus : MonoBehaviour
 							}
 						}
 						if (touchAimed != true) {
-							if (EventSystem.current.IsPointerOverGameObject (Input.GetTouch(1).fingerId) != true) {
+							if (Input.touchCount > 1 && EventSystem.current.IsPointerOverGameObject (Input.GetTouch(1).fingerId) != true) {
 								if (Input.GetTouch (1).phase == TouchPhase.Began) {
 									if (Camera.main.ScreenToWorldPoint (Input.GetTouch (1).position).x < Camera.main.transform.position.x) {
 										p2_point = Mathf.Atan2 (p2_Shoulder.transform.position.y - Camera.main.ScreenToWorldPoint (Input.GetTouch (1).position).y, p2_Shoulder.transform.position.x - Camera.main.ScreenToWorldPoint (Input.GetTouch (1).position).x);
+										touchAimed = true;
 									}
 								}
 							}
 						}
-						// Same as player 1: stored p2_point is reused each frame, so firing
-						// repeats whenever the reload timer expires.
-						if (p2_point >= -0.7f && p2_point <= 0.6f) {
+						// Same as player 1: only a new tap into player 2's half aims and fires.
+						if (touchAimed && p2_point >= -0.7f && p2_point <= 0.6f) {
 							p2_Shoulder.transform.eulerAngles = new Vector3 (0f, 0f, p2_point * 57.29578f);
 							if (timer > 0) {
 								p2_Misfire = true;

@@ -229,12 +229,18 @@ public class VersusMatchTests
 		Host.Boot("Versus", seed: 9, platform: "Android");
 		Versus v = UnityEngine.Object.FindObjectOfType<Versus>();
 		Lit(v);
+		Assert.False(v.p1_Misfire || v.p2_Misfire);
 		Host.Run("touch 0.5 3");
 		Assert.Equal(1, Count("p1_Bullet(Clone)"));
 		Assert.Equal(0, Count("p2_Bullet(Clone)"));
+		// The reload passes with no finger down: nobody fires again by himself.
+		Host.Run("seconds 1");
+		Assert.Equal(1, Count("p1_Shell(Clone)"));
+		Assert.Equal(0, Count("p2_Shell(Clone)"));
 		Host.Run("touch -6 -1.2");
 		Assert.Equal(1, Count("p2_Bullet(Clone)"));
 		Until(() => v.p1_Dead, 1);
 		Assert.True(v.bulbshot);
+		Assert.Empty(Engine.Errors);
 	}
 }
