@@ -3388,7 +3388,7 @@ public class Rules : MonoBehaviour
                             }
                         }
                     }
-                    else if (!Pause && Time.timeScale < 1)
+                    else if (!Pause && Time.timeScale < 1 && Time.timeScale != 0.05f)
                     {
                         Time.timeScale = 1;
                     }

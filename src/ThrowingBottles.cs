@@ -35,8 +35,8 @@ public class ThrowingBottles : MonoBehaviour
         {
             foreach (GameObject bottle in bottles)
             {
-                // Each pair is tested in turn, so the last bottle checked for a bullet decides the
-                // time scale; a far bottle after a near one undoes the slow motion.
+                // Each pair is tested in turn; a far bottle after a near one keeps the slow motion
+                // that the near one set this frame.
                 if (Vector3.Distance(bullet.transform.position, bottle.transform.position) <= 5)
                 {
                     // Skipped while paused so the pause menu keeps control of Time.timeScale.
@@ -45,7 +45,7 @@ public class ThrowingBottles : MonoBehaviour
                 }
                 else
                 {
-                    if (!rules.Pause && Time.timeScale < 1)
+                    if (!rules.Pause && Time.timeScale < 1 && Time.timeScale != 0.05f)
                     Time.timeScale = 1;
                 }
             }

@@ -41,6 +41,13 @@ public class GameTests
 		Assert.Contains(UnityEngine.Object.FindObjectsOfType<UnityEngine.UI.Text>(), t => t.name == "GainLoss(Clone)" && t.text == "+ 100");
 		Engine.Seconds(1);
 		Assert.True(GameObject.Find("E_Torso").transform.position.y < 2.2f);
+		// A bullet pair within 4 units keeps time slow, though a far pair comes after it in the list.
+		var bullets = new[] { new GameObject("p") { tag = "P_Bullet" }, new GameObject("e") { tag = "E_Bullet" }, new GameObject("far") { tag = "E_Bullet" } };
+		bullets[0].AddComponent<P_Bullet>().enabled = bullets[1].AddComponent<E_Bullet>().enabled = bullets[2].AddComponent<E_Bullet>().enabled = false;
+		bullets[2].transform.position = new Vector3(50, 0, 0);
+		Engine.Frame();
+		Assert.Equal(0.05f, Time.timeScale);
+		foreach (GameObject b in bullets) UnityEngine.Object.Destroy(b);
 
 		Until(() => Shown("restartNotification"));
 		Assert.True(Shown("restartNotification"));
