@@ -103,9 +103,11 @@ public class ThrowingBottles : MonoBehaviour
         else
         {
             // Ramps back to full speed at 2 per second, so from 0.5 it takes about a quarter
-            // second.
+            // second, and stops at 1.
             if (slowmotimer <= 0 && !rules.Pause && Time.timeScale < 1)
             Time.timeScale += 2 * Time.deltaTime;
+            if (Time.timeScale > 1)
+            Time.timeScale = 1;
         }
 
         if(slowmotimer <= 0)

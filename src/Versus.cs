@@ -174,16 +174,18 @@ public class Versus : MonoBehaviour
 			Application.LoadLevel ("Menu");
 		}
 
-		// Time slows to 0.02 when a pair of opposing bullets comes within 4 units, unless
-		// bulletsMet is set; the last pair checked decides timeScale, so a far pair after a near
-		// one restores normal speed.
+		// Time slows to 0.02 while any pair of opposing bullets is within 4 units, unless
+		// bulletsMet is set; it runs at normal speed again once no such pair is left.
 		P_Bullets = GameObject.FindGameObjectsWithTag("P_Bullet");
 		E_Bullets = GameObject.FindGameObjectsWithTag("E_Bullet");
+		if (Time.timeScale == 0.02f) {
+			Time.timeScale = 1f;
+		}
 		foreach(GameObject P_Bullet in P_Bullets) {
 			foreach(GameObject E_Bullet in E_Bullets) {
 				if(!bulletsMet && Vector3.Distance(P_Bullet.transform.position, E_Bullet.transform.position) <= 4f) {
 					Time.timeScale = 0.02f;
-				} else {
+				} else if (Time.timeScale != 0.02f) {
 					Time.timeScale = 1f;
 				}
 			}
