@@ -75,8 +75,7 @@ public class E_Bullet : MonoBehaviour
 			}
 			GameObject Hole = new GameObject ("Floor_Hole");
 			Hole.transform.position = transform.position;
-			// An all-zero quaternion is not a unit rotation.
-			Hole.transform.rotation = new Quaternion (0f, 0f, 0f, 0f);
+			Hole.transform.rotation = Quaternion.identity;
 			Hole.AddComponent<SpriteRenderer> ();
 			Hole.GetComponent<SpriteRenderer> ().sprite = Holes [Random.Range (0, Holes.Length)];
 			// The hole is drawn on the "Blood" sorting layer.

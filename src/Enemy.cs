@@ -46,7 +46,7 @@ public class Enemy : MonoBehaviour
     {
         // In the Versus scene the parts are looked up again every frame. Elsewhere they are looked
         // up only once, after the enemy object is active.
-        if (Application.loadedLevelName == "Versus" || (EnemyFound == false && GameObject.Find("Enemy").activeSelf == true))
+        if (Application.loadedLevelName == "Versus" || (EnemyFound == false && GameObject.Find("Enemy") != null))
         {
             Body = GameObject.Find("Enemy");
             Shoulder = GameObject.Find("E_Shoulder");

@@ -50,8 +50,8 @@ public class P_Bullet : MonoBehaviour
         // The trail and particle toggles run only in the "Game" scene.
         if (Application.loadedLevelName == "Game")
         {
-            // These three blocks run in order and each one sets the trail, so the shadow setting
-            // always decides the final trail state.
+            // These three blocks run in order; the plain trail shows only while none of the three
+            // particle trails is on.
             if (PlayerPrefs.GetString("RainbowBulletEnabled") == "Yes")
             {
                 GetComponent<TrailRenderer>().enabled = false;
@@ -69,7 +69,7 @@ public class P_Bullet : MonoBehaviour
             }
             else
             {
-                GetComponent<TrailRenderer>().enabled = true;
+                GetComponent<TrailRenderer>().enabled = !rainbowParticles.activeSelf;
                 heartParticles.SetActive(false);
             }
             if (PlayerPrefs.GetString("ShadowBulletEnabled") == "Yes")
@@ -79,7 +79,7 @@ public class P_Bullet : MonoBehaviour
             }
             else
             {
-                GetComponent<TrailRenderer>().enabled = true;
+                GetComponent<TrailRenderer>().enabled = !rainbowParticles.activeSelf && !heartParticles.activeSelf;
                 shadowParticles.SetActive(false);
             }
         }
@@ -138,7 +138,7 @@ public class P_Bullet : MonoBehaviour
                         {
                             // Glasses get no blood. The blood is parented to the hit part so it
                             // follows the ragdoll.
-                            GameObject NewObj = Instantiate(Blood, Ray.point, new Quaternion(0, 0, 0, 0)) as GameObject;
+                            GameObject NewObj = Instantiate(Blood, Ray.point, Quaternion.identity) as GameObject;
                             NewObj.transform.SetParent(Ray.collider.gameObject.transform);
                             NewObj.GetComponent<Blood>().enabled = true;
                         }
@@ -171,7 +171,7 @@ public class P_Bullet : MonoBehaviour
                             }
                             GameObject NewObj = new GameObject("Floor_Hole");
                             NewObj.transform.position = Ray.point;
-                            NewObj.transform.rotation = new Quaternion(0, 0, 0, 0);
+                            NewObj.transform.rotation = Quaternion.identity;
                             NewObj.AddComponent<SpriteRenderer>();
                             NewObj.GetComponent<SpriteRenderer>().sortingLayerName = "Blood";
                             NewObj.GetComponent<SpriteRenderer>().sortingOrder = -1;
@@ -189,7 +189,7 @@ public class P_Bullet : MonoBehaviour
                 }
                 if (Ray.collider != null && !Enemy.Innocent && Enemy.Dead)
                 {
-                    if (Ray.collider.transform.tag == "Enemy" || (Ray.collider.transform.tag == "E_Arm" && (Enemy.Arm.GetComponent<SpriteRenderer>().sprite != Enemy.Sprites[0] || Enemy.Arm.GetComponent<SpriteRenderer>().sprite != Enemy.Sprites[6] || Enemy.Arm.GetComponent<SpriteRenderer>().sprite != Enemy.Sprites[12])))
+                    if (Ray.collider.transform.tag == "Enemy" || (Ray.collider.transform.tag == "E_Arm" && (Enemy.Arm.GetComponent<SpriteRenderer>().sprite != Enemy.Sprites[0] && Enemy.Arm.GetComponent<SpriteRenderer>().sprite != Enemy.Sprites[6] && Enemy.Arm.GetComponent<SpriteRenderer>().sprite != Enemy.Sprites[12])))
                     {
                         // The integer Random.Range excludes its upper bound, so the award is 1 to
                         // 30 fame.
@@ -238,7 +238,7 @@ public class P_Bullet : MonoBehaviour
         }
 		// Fame is only given for hitting an enemy that is already dead and not innocent.
 		if(Application.loadedLevelName == "Game" && !Enemy.Innocent && Enemy.Dead)
-		if(Collision.transform.tag == "Enemy" || (Collision.transform.tag == "E_Arm" && (Enemy.Arm.GetComponent<SpriteRenderer>().sprite != Enemy.Sprites[0] || Enemy.Arm.GetComponent<SpriteRenderer>().sprite != Enemy.Sprites[6] || Enemy.Arm.GetComponent<SpriteRenderer>().sprite != Enemy.Sprites[12])))
+		if(Collision.transform.tag == "Enemy" || (Collision.transform.tag == "E_Arm" && (Enemy.Arm.GetComponent<SpriteRenderer>().sprite != Enemy.Sprites[0] && Enemy.Arm.GetComponent<SpriteRenderer>().sprite != Enemy.Sprites[6] && Enemy.Arm.GetComponent<SpriteRenderer>().sprite != Enemy.Sprites[12])))
 		{
 			int Point = Random.Range(1, 31);
 			PlayerPrefs.SetInt("Fame", PlayerPrefs.GetInt("Fame") + Point);
@@ -382,7 +382,7 @@ public class P_Bullet : MonoBehaviour
 			}
 			GameObject NewObj = new GameObject("Floor_Hole");
 			NewObj.transform.position = transform.position;
-			NewObj.transform.rotation = new Quaternion(0, 0, 0, 0);
+			NewObj.transform.rotation = Quaternion.identity;
 			NewObj.AddComponent<SpriteRenderer>();
 			NewObj.GetComponent<SpriteRenderer>().sortingLayerName = "Blood";
 			NewObj.GetComponent<SpriteRenderer>().sortingOrder = -1;

@@ -860,7 +860,7 @@ public class Translator : MonoBehaviour {
 					sceneText.text = "PARA FILMAR ALGUMAS GARRAFAS";
 					break;
 				case "THE DEUL IS OVER":
-					sceneText.text = "O DUELO ACABAА";
+					sceneText.text = "O DUELO ACABA";
 					break;
 				case "TAP HERE OR SWIPE UP TO CONTINUE":
 					sceneText.text = "TAP AQUI OU PASSE PARA CONTINUAR";

@@ -116,7 +116,7 @@ public class p1_VersusBullet : MonoBehaviour {
 			// hold at least one sprite.
 			GameObject flooh = new GameObject ("Floor_Hole");
 			flooh.transform.position = transform.position;
-			flooh.transform.rotation = new Quaternion (0,0,0,0);
+			flooh.transform.rotation = Quaternion.identity;
 			flooh.AddComponent<SpriteRenderer>();
 			flooh.GetComponent<SpriteRenderer>().sortingLayerName = "Blood";
 			flooh.GetComponent<SpriteRenderer>().sortingOrder = -1;
