@@ -45,12 +45,12 @@ public class BottlesTests
 		Engine.Seconds(1);
 		Assert.Equal(1f, Time.timeScale);
 		// A bullet near one bottle keeps time slow, though a far bottle comes after it in the list.
-		var bullet = new GameObject("bullet") { tag = "P_Bullet" };
-		new GameObject("near") { tag = "Bottle" }.transform.position = new Vector3(1, 0, 0);
-		new GameObject("far") { tag = "Bottle" }.transform.position = new Vector3(50, 0, 0);
+		var pair = new[] { new GameObject("bullet") { tag = "P_Bullet" }, new GameObject("near") { tag = "Bottle" }, new GameObject("far") { tag = "Bottle" } };
+		pair[1].transform.position = new Vector3(1, 0, 0);
+		pair[2].transform.position = new Vector3(50, 0, 0);
 		Engine.Frame();
 		Assert.Equal(0.05f, Time.timeScale);
-		UnityEngine.Object.Destroy(bullet);
+		foreach (GameObject o in pair) UnityEngine.Object.Destroy(o);
 
 		Until(() => p.Dead, 60);
 		Assert.Equal(0, PlayerPrefs.GetInt("BottleCombo"));
