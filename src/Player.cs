@@ -206,9 +206,7 @@ public class Player : MonoBehaviour {
 					PlayerAnimation.GetComponent<Animator>().Play("Player");
 
 					PointToRotateTo = Mathf.Atan2(Camera.main.ScreenToWorldPoint(Input.mousePosition).y - Shoulder.transform.position.y, Camera.main.ScreenToWorldPoint(Input.mousePosition).x - Shoulder.transform.position.x);
-					// 57.29578 converts radians to degrees. For example, atan2 of 1 over 1 is
-					// 0.785 radians, which gives 45 degrees.
-					Shoulder.transform.eulerAngles = Vector3.forward * (PointToRotateTo * 57.29578f);
+					Shoulder.transform.eulerAngles = Vector3.forward * (PointToRotateTo * Mathf.Rad2Deg);
 					
 					DecisionMade = true;
 				}
@@ -220,7 +218,7 @@ public class Player : MonoBehaviour {
 							PlayerAnimation.GetComponent<Animator>().Play("Player");
 
 							PointToRotateTo = Mathf.Atan2(Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).y - Shoulder.transform.position.y, Camera.main.ScreenToWorldPoint(Input.GetTouch(0).position).x - Shoulder.transform.position.x);
-							Shoulder.transform.eulerAngles = Vector3.forward * (PointToRotateTo * 57.29578f);
+							Shoulder.transform.eulerAngles = Vector3.forward * (PointToRotateTo * Mathf.Rad2Deg);
 							
 							DecisionMade = true;
 						}
@@ -274,7 +272,7 @@ public class Player : MonoBehaviour {
 							// The shoulder is only turned when the aim is inside the allowed
 							// range. The bullet still fires along the shoulder's last rotation.
 							if(PointToRotateTo >= -1.7f && PointToRotateTo <= 0.48f) {
-								Shoulder.transform.eulerAngles = Vector3.forward * (PointToRotateTo * 57.29578f);
+								Shoulder.transform.eulerAngles = Vector3.forward * (PointToRotateTo * Mathf.Rad2Deg);
 							}
 
 							if(PlayerPrefs.GetString("DebugMode") == "Enabled") {
@@ -403,7 +401,7 @@ public class Player : MonoBehaviour {
 						}
 						
 						// Bottles rotates the shoulder with no angle limit.
-						Shoulder.transform.eulerAngles = Vector3.forward * (PointToRotateTo * 57.29578f);
+						Shoulder.transform.eulerAngles = Vector3.forward * (PointToRotateTo * Mathf.Rad2Deg);
 						
 						if(PlayerPrefs.GetString("DebugMode") == "Enabled") {
 							Debug.DrawLine(Shoulder.transform.position,WhereToShoot,Color.grey);

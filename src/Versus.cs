@@ -224,9 +224,7 @@ public class Versus : MonoBehaviour
 								// Aim is limited to about -1.7 to 0.48 radians from the shoulder;
 								// taps outside this arc are ignored entirely, with no misfire.
 								if (angle >= -1.7f && angle <= 0.48f) {
-									// 57.29578 converts radians to degrees, for example 0.48 rad
-									// gives about 27.5 degrees.
-									p1_Shoulder.transform.eulerAngles = new Vector3 (0f, 0f, angle * 57.29578f);
+									p1_Shoulder.transform.eulerAngles = new Vector3 (0f, 0f, angle * Mathf.Rad2Deg);
 
 									if (timer > 0) {
 										p1_Misfire = true;
@@ -295,7 +293,7 @@ public class Versus : MonoBehaviour
 						// As in the mouse path, only a new tap into player 1's half aims and fires;
 						// a stored p1_point is not used again.
 						if (touchAimed && p1_point >= -1.7f && p1_point <= 0.48f) {
-							p1_Shoulder.transform.eulerAngles = new Vector3 (0f, 0f, p1_point * 57.29578f);
+							p1_Shoulder.transform.eulerAngles = new Vector3 (0f, 0f, p1_point * Mathf.Rad2Deg);
 							if (timer > 0) {
 								p1_Misfire = true;
 							} else {
@@ -339,7 +337,7 @@ public class Versus : MonoBehaviour
 							if (Camera.main.ScreenToWorldPoint(Input.mousePosition).x < Camera.main.transform.position.x) {
 								float angle = Mathf.Atan2 (p2_Shoulder.transform.position.y - Camera.main.ScreenToWorldPoint (Input.mousePosition).y, p2_Shoulder.transform.position.x - Camera.main.ScreenToWorldPoint (Input.mousePosition).x);
 								if (angle >= -0.7f && angle <= 0.6f) {
-									p2_Shoulder.transform.eulerAngles = new Vector3 (0f, 0f, angle * 57.29578f);
+									p2_Shoulder.transform.eulerAngles = new Vector3 (0f, 0f, angle * Mathf.Rad2Deg);
 
 									if (timer > 0) {
 										p2_Misfire = true;
@@ -394,7 +392,7 @@ public class Versus : MonoBehaviour
 						}
 						// Same as player 1: only a new tap into player 2's half aims and fires.
 						if (touchAimed && p2_point >= -0.7f && p2_point <= 0.6f) {
-							p2_Shoulder.transform.eulerAngles = new Vector3 (0f, 0f, p2_point * 57.29578f);
+							p2_Shoulder.transform.eulerAngles = new Vector3 (0f, 0f, p2_point * Mathf.Rad2Deg);
 							if (timer > 0) {
 								p2_Misfire = true;
 							} else {
