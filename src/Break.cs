@@ -13,7 +13,7 @@ public class Break : MonoBehaviour
 	GameObject[] bullets;
 	public bool hitbyray;
 	public bool doOnce;
-	Color colo;
+	Color color;
 	public GameObject shards;
 	public AudioSource glassbreak;
 
@@ -21,8 +21,8 @@ public class Break : MonoBehaviour
 	{
 		// Alpha is kept between 0.8 and 1 so the bottle stays mostly opaque; shards reuse this
 		// same colour.
-		colo = new Color (Random.Range (0f, 1f), Random.Range (0f, 1f), Random.Range (0f, 1f), Random.Range (0.8f, 1f));
-		GetComponent<SpriteRenderer> ().color = colo;
+		color = new Color (Random.Range (0f, 1f), Random.Range (0f, 1f), Random.Range (0f, 1f), Random.Range (0.8f, 1f));
+		GetComponent<SpriteRenderer> ().color = color;
 	}
 
 	void Update ()
@@ -115,15 +115,15 @@ public class Break : MonoBehaviour
 			shard4.GetComponent<Rigidbody2D> ().isKinematic = false;
 			shard5.GetComponent<Rigidbody2D> ().isKinematic = false;
 			shard1.GetComponent<Rigidbody2D> ().AddForceAtPosition (new Vector2 (Random.Range (-10f, 10f), Random.Range (-10f, 10f)), transform.position, ForceMode2D.Impulse);
-			shard1.GetComponent<SpriteRenderer> ().color = colo;
+			shard1.GetComponent<SpriteRenderer> ().color = color;
 			shard2.GetComponent<Rigidbody2D> ().AddForceAtPosition (new Vector2 (Random.Range (-10f, 10f), Random.Range (-10f, 10f)), transform.position, ForceMode2D.Impulse);
-			shard2.GetComponent<SpriteRenderer> ().color = colo;
+			shard2.GetComponent<SpriteRenderer> ().color = color;
 			shard3.GetComponent<Rigidbody2D> ().AddForceAtPosition (new Vector2 (Random.Range (-10f, 10f), Random.Range (-10f, 10f)), transform.position, ForceMode2D.Impulse);
-			shard3.GetComponent<SpriteRenderer> ().color = colo;
+			shard3.GetComponent<SpriteRenderer> ().color = color;
 			shard4.GetComponent<Rigidbody2D> ().AddForceAtPosition (new Vector2 (Random.Range (-10f, 10f), Random.Range (-10f, 10f)), transform.position, ForceMode2D.Impulse);
-			shard4.GetComponent<SpriteRenderer> ().color = colo;
+			shard4.GetComponent<SpriteRenderer> ().color = color;
 			shard5.GetComponent<Rigidbody2D> ().AddForceAtPosition (new Vector2 (Random.Range (-10f, 10f), Random.Range (-10f, 10f)), transform.position, ForceMode2D.Impulse);
-			shard5.GetComponent<SpriteRenderer> ().color = colo;
+			shard5.GetComponent<SpriteRenderer> ().color = color;
 
 			if (PlayerPrefs.GetString ("Muted") != "Everything" && PlayerPrefs.GetString ("Muted") != "Sounds") {
 				glassbreak.Play ();

@@ -111,10 +111,10 @@ public class Player : MonoBehaviour {
 							// still sets ShotMade.
 							if(Application.loadedLevelName == "Bottles" || Application.loadedLevelName == "Versus" || Enemy.DecisionMade) {
 								PlayerPrefs.SetInt("Shots", PlayerPrefs.GetInt("Shots") + 1);
-								GameObject Shella = Instantiate(Shell,Chamber.transform.position,Shoulder.transform.rotation) as GameObject;
-								Shella.GetComponent<Rigidbody2D>().isKinematic = false;
-								Shella.GetComponent<Rigidbody2D>().AddForce(new Vector3(Random.Range(-0.8f,0.8f),Random.Range(1.5f,3.0f),0),ForceMode2D.Impulse);
-								Shella.GetComponent<Rigidbody2D>().AddTorque(Random.Range(-0.4f,0.4f),ForceMode2D.Impulse);
+								GameObject spawnShell = Instantiate(Shell,Chamber.transform.position,Shoulder.transform.rotation) as GameObject;
+								spawnShell.GetComponent<Rigidbody2D>().isKinematic = false;
+								spawnShell.GetComponent<Rigidbody2D>().AddForce(new Vector3(Random.Range(-0.8f,0.8f),Random.Range(1.5f,3.0f),0),ForceMode2D.Impulse);
+								spawnShell.GetComponent<Rigidbody2D>().AddTorque(Random.Range(-0.4f,0.4f),ForceMode2D.Impulse);
 								
 								GameObject spawnBullet = Instantiate(Bullet,BulletSpawner.transform.position,Shoulder.transform.rotation) as GameObject;
 								spawnBullet.GetComponent<Rigidbody2D>().isKinematic = false;
@@ -161,10 +161,10 @@ public class Player : MonoBehaviour {
 							// Enemy.DecisionMade is never read here.
 							if(Application.loadedLevelName == "Bottles" || Enemy.DecisionMade) {
 								PlayerPrefs.SetInt("Shots", PlayerPrefs.GetInt("Shots") + 1);
-								GameObject Shella = Instantiate(Shell,Chamber.transform.position,Shoulder.transform.rotation) as GameObject;
-								Shella.GetComponent<Rigidbody2D>().isKinematic = false;
-								Shella.GetComponent<Rigidbody2D>().AddForce(new Vector3(Random.Range(-0.8f,0.8f),Random.Range(1.5f,3.0f),0),ForceMode2D.Impulse);
-								Shella.GetComponent<Rigidbody2D>().AddTorque(Random.Range(-0.4f,0.4f),ForceMode2D.Impulse);
+								GameObject spawnShell = Instantiate(Shell,Chamber.transform.position,Shoulder.transform.rotation) as GameObject;
+								spawnShell.GetComponent<Rigidbody2D>().isKinematic = false;
+								spawnShell.GetComponent<Rigidbody2D>().AddForce(new Vector3(Random.Range(-0.8f,0.8f),Random.Range(1.5f,3.0f),0),ForceMode2D.Impulse);
+								spawnShell.GetComponent<Rigidbody2D>().AddTorque(Random.Range(-0.4f,0.4f),ForceMode2D.Impulse);
 								
 								GameObject spawnBullet = Instantiate(Bullet,BulletSpawner.transform.position,Shoulder.transform.rotation) as GameObject;
 								spawnBullet.GetComponent<Rigidbody2D>().isKinematic = false;
@@ -281,10 +281,10 @@ public class Player : MonoBehaviour {
 							
 							if(ReadyForNewShot) {
 								PlayerPrefs.SetInt("Shots", PlayerPrefs.GetInt("Shots") + 1);
-								GameObject Shella = Instantiate(Shell,Chamber.transform.position,Shoulder.transform.rotation) as GameObject;
-								Shella.GetComponent<Rigidbody2D>().isKinematic = false;
-								Shella.GetComponent<Rigidbody2D>().AddForce(new Vector3(Random.Range(-0.8f,0.8f),Random.Range(1.5f,3.0f),0),ForceMode2D.Impulse);
-								Shella.GetComponent<Rigidbody2D>().AddTorque(Random.Range(-0.4f,0.4f),ForceMode2D.Impulse);
+								GameObject spawnShell = Instantiate(Shell,Chamber.transform.position,Shoulder.transform.rotation) as GameObject;
+								spawnShell.GetComponent<Rigidbody2D>().isKinematic = false;
+								spawnShell.GetComponent<Rigidbody2D>().AddForce(new Vector3(Random.Range(-0.8f,0.8f),Random.Range(1.5f,3.0f),0),ForceMode2D.Impulse);
+								spawnShell.GetComponent<Rigidbody2D>().AddTorque(Random.Range(-0.4f,0.4f),ForceMode2D.Impulse);
 								
 								GameObject spawnBullet = Instantiate(Bullet,BulletSpawner.transform.position,Shoulder.transform.rotation) as GameObject;
 								spawnBullet.GetComponent<Rigidbody2D>().isKinematic = false;
@@ -409,10 +409,10 @@ public class Player : MonoBehaviour {
 						
 						if(ReadyForNewShot) {
 							PlayerPrefs.SetInt("Shots", PlayerPrefs.GetInt("Shots") + 1);
-							GameObject Shella = Instantiate(Shell,Chamber.transform.position,Shoulder.transform.rotation) as GameObject;
-							Shella.GetComponent<Rigidbody2D>().isKinematic = false;
-							Shella.GetComponent<Rigidbody2D>().AddForce(new Vector3(Random.Range(-0.8f,0.8f),Random.Range(1.5f,3.0f),0),ForceMode2D.Impulse);
-							Shella.GetComponent<Rigidbody2D>().AddTorque(Random.Range(-0.4f,0.4f),ForceMode2D.Impulse);
+							GameObject spawnShell = Instantiate(Shell,Chamber.transform.position,Shoulder.transform.rotation) as GameObject;
+							spawnShell.GetComponent<Rigidbody2D>().isKinematic = false;
+							spawnShell.GetComponent<Rigidbody2D>().AddForce(new Vector3(Random.Range(-0.8f,0.8f),Random.Range(1.5f,3.0f),0),ForceMode2D.Impulse);
+							spawnShell.GetComponent<Rigidbody2D>().AddTorque(Random.Range(-0.4f,0.4f),ForceMode2D.Impulse);
 							
 							GameObject spawnBullet = Instantiate(Bullet,BulletSpawner.transform.position,Shoulder.transform.rotation) as GameObject;
 							spawnBullet.GetComponent<Rigidbody2D>().isKinematic = false;

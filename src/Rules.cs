@@ -1327,10 +1327,10 @@ public class Rules : MonoBehaviour
 
         heroicLabs.session.Gamer((Gamer success) =>
         {
-            string enviento = "Buying Lives";
+            string eventName = "Buying Lives";
             var descriptionDict = new Dictionary<string, object>();
             descriptionDict.Add("Player " + success.Nickname + " bought 5 lives pack.", null);
-            Analytics.CustomEvent(enviento, descriptionDict);
+            Analytics.CustomEvent(eventName, descriptionDict);
         }, heroicLabs.error);
 
     }
@@ -1342,10 +1342,10 @@ public class Rules : MonoBehaviour
 
         heroicLabs.session.Gamer((Gamer success) =>
         {
-            string enviento = "Buying Lives";
+            string eventName = "Buying Lives";
             var descriptionDict = new Dictionary<string, object>();
             descriptionDict.Add("Player " + success.Nickname + " bought 12 lives pack.", null);
-            Analytics.CustomEvent(enviento, descriptionDict);
+            Analytics.CustomEvent(eventName, descriptionDict);
         }, heroicLabs.error);
     }
 
@@ -1358,10 +1358,10 @@ public class Rules : MonoBehaviour
 
         heroicLabs.session.Gamer((Gamer success) =>
         {
-            string enviento = "Buying Lives";
+            string eventName = "Buying Lives";
             var descriptionDict = new Dictionary<string, object>();
             descriptionDict.Add("Player " + success.Nickname + " bought 50 lives pack.", null);
-            Analytics.CustomEvent(enviento, descriptionDict);
+            Analytics.CustomEvent(eventName, descriptionDict);
         }, heroicLabs.error);
     }
 
@@ -1372,10 +1372,10 @@ public class Rules : MonoBehaviour
 
         heroicLabs.session.Gamer((Gamer success) =>
         {
-            string enviento = "Buying Lives";
+            string eventName = "Buying Lives";
             var descriptionDict = new Dictionary<string, object>();
             descriptionDict.Add("Player " + success.Nickname + " bought 150 lives pack.", null);
-            Analytics.CustomEvent(enviento, descriptionDict);
+            Analytics.CustomEvent(eventName, descriptionDict);
         }, heroicLabs.error);
     }
 
@@ -1386,10 +1386,10 @@ public class Rules : MonoBehaviour
 
         heroicLabs.session.Gamer((Gamer success) =>
         {
-            string enviento = "Buying Lives";
+            string eventName = "Buying Lives";
             var descriptionDict = new Dictionary<string, object>();
             descriptionDict.Add("Player " + success.Nickname + " bought 500 lives pack.", null);
-            Analytics.CustomEvent(enviento, descriptionDict);
+            Analytics.CustomEvent(eventName, descriptionDict);
         }, heroicLabs.error);
     }
 
@@ -2094,817 +2094,817 @@ public class Rules : MonoBehaviour
         #endregion
     }
 
-    void Translate()
+    void TranslateToRussian()
     {
         Texts = FindObjectsOfType<Text>();
-        foreach (Text sort in Texts)
+        foreach (Text text in Texts)
         {
-            switch (sort.text)
+            switch (text.text)
             {
                 case "ANTIGRAV AMMO":
-                    sort.text = "АНТИГРАВИ ПУЛИ";
+                    text.text = "АНТИГРАВИ ПУЛИ";
                     break;
                 case "RAZOR AMMO":
-                    sort.text = "РАЗРЫВНЫЕ ПУЛИ";
+                    text.text = "РАЗРЫВНЫЕ ПУЛИ";
                     break;
                 case "INSTANT AMMO":
-                    sort.text = "МГНОВЕННЫЕ ПУЛИ";
+                    text.text = "МГНОВЕННЫЕ ПУЛИ";
                     break;
                 case "ABSORBING AMMO":
-                    sort.text = "ПОГЛОЩАЮЩИЕ ПУЛИ";
+                    text.text = "ПОГЛОЩАЮЩИЕ ПУЛИ";
                     break;
                 case "BUY 5 LIVES\n& 1200 FP":
-                    sort.text = "КУПИТЬ 5 ЖИЗНЕЙ\nИ 1200 FP";
-                    sort.fontSize = 14;
+                    text.text = "КУПИТЬ 5 ЖИЗНЕЙ\nИ 1200 FP";
+                    text.fontSize = 14;
                     break;
                 case "BUY 12 LIVES\n& 2400 FP":
-                    sort.text = "КУПИТЬ 12 ЖИЗНЕЙ\nИ 2400 FP";
-                    sort.fontSize = 14;
+                    text.text = "КУПИТЬ 12 ЖИЗНЕЙ\nИ 2400 FP";
+                    text.fontSize = 14;
                     break;
                 case "BUY 50 LIVES\n& 10000 FP":
-                    sort.text = "КУПИТЬ 50 ЖИЗНЕЙ\nИ 10000 FP";
-                    sort.fontSize = 14;
+                    text.text = "КУПИТЬ 50 ЖИЗНЕЙ\nИ 10000 FP";
+                    text.fontSize = 14;
                     break;
                 case "BUY 150 LIVES\n& 25000 FP":
-                    sort.text = "КУПИТЬ 150 ЖИЗНЕЙ\nИ 25000 FP";
-                    sort.fontSize = 14;
+                    text.text = "КУПИТЬ 150 ЖИЗНЕЙ\nИ 25000 FP";
+                    text.fontSize = 14;
                     break;
                 case "BUY 500 LIVES\n& MILLION FP":
-                    sort.text = "КУПИТЬ 500 ЖИЗНЕЙ\nИ МИЛЛИОН FP";
-                    sort.fontSize = 14;
+                    text.text = "КУПИТЬ 500 ЖИЗНЕЙ\nИ МИЛЛИОН FP";
+                    text.fontSize = 14;
                     break;
                 case "BUY LIVES AND FAME POINTS":
-                    sort.text = "КУПИТЬ ЖИЗНИ И ОЧКИ СЛАВЫ";
+                    text.text = "КУПИТЬ ЖИЗНИ И ОЧКИ СЛАВЫ";
                     break;
                 case "GET READY":
-                    sort.text = "ПРИГОТОВЬСЯ";
+                    text.text = "ПРИГОТОВЬСЯ";
                     break;
                 case "TO SHOOT SOME BOTTLES":
-                    sort.text = "СТРЕЛЯТЬ ПО БУТЫЛКАМ";
+                    text.text = "СТРЕЛЯТЬ ПО БУТЫЛКАМ";
                     break;
                 case "CUSTOMIZE":
-                    sort.text = "УКРАШЕНИЯ";
+                    text.text = "УКРАШЕНИЯ";
                     break;
                 case "THE DEUL IS OVER":
-                    sort.text = "ДУЭЛЬ ОКОНЧЕНА";
+                    text.text = "ДУЭЛЬ ОКОНЧЕНА";
                     break;
                 case "TAP HERE OR SWIPE UP TO CONTINUE":
-                    sort.text = "НАЖМИТЕ ЗДЕСЬ ИЛИ ПРОВЕДИТЕ ПО ЭКРАНУ\nСНИЗУ-ВВЕРХ ЧТОБЫ ПРОДОЛЖИТЬ";
+                    text.text = "НАЖМИТЕ ЗДЕСЬ ИЛИ ПРОВЕДИТЕ ПО ЭКРАНУ\nСНИЗУ-ВВЕРХ ЧТОБЫ ПРОДОЛЖИТЬ";
                     break;
                 case "WATCH VIDEO AND GET FREE LIVES":
-                    sort.text = "ПОСМОТРЕТЬ ВИДЕО И ПОЛУЧИТЬ БЕСПЛАТНЫЕ ЖИЗНИ";
+                    text.text = "ПОСМОТРЕТЬ ВИДЕО И ПОЛУЧИТЬ БЕСПЛАТНЫЕ ЖИЗНИ";
                     break;
                 case "SAVE & QUIT":
-                    sort.text = "СОХРАНИТЬ\nИ ВЫЙТИ";
+                    text.text = "СОХРАНИТЬ\nИ ВЫЙТИ";
                     break;
                 case "BUY BULLETS":
-                    sort.text = "КУПИТЬ ПУЛИ";
+                    text.text = "КУПИТЬ ПУЛИ";
                     break;
                 case "BULLET SHOP":
-                    sort.text = "МАГАЗИН ПУЛЬ";
+                    text.text = "МАГАЗИН ПУЛЬ";
                     break;
                 case "SURPRISING OPPONENTS SINCE 1836":
-                    sort.text = "УДИВЛЯЕМ ОППОНЕНТОВ С 1836 Г.";
+                    text.text = "УДИВЛЯЕМ ОППОНЕНТОВ С 1836 Г.";
                     break;
                 case "FAME POINTS AVAILABLE:":
-                    sort.text = "ОЧКОВ СЛАВЫ В НАЛИЧИИ:";
+                    text.text = "ОЧКОВ СЛАВЫ В НАЛИЧИИ:";
                     break;
                 case "RAZOR\nBULLET":
-                    sort.text = "РАЗРЫВНАЯ\nПУЛЯ";
+                    text.text = "РАЗРЫВНАЯ\nПУЛЯ";
                     break;
                 case "ABSORBING\nBULLET":
-                    sort.text = "ПОГЛОЩАЮЩАЯ\nПУЛЯ";
+                    text.text = "ПОГЛОЩАЮЩАЯ\nПУЛЯ";
                     break;
                 case "ANTIGRAVI\nBULLET":
-                    sort.text = "АНТИГРАВИ\nПУЛЯ";
+                    text.text = "АНТИГРАВИ\nПУЛЯ";
                     break;
                 case "INSTANT\nBULLET":
-                    sort.text = "МГНОВЕННАЯ\nПУЛЯ";
+                    text.text = "МГНОВЕННАЯ\nПУЛЯ";
                     break;
                 case "NORMAL\nBULLET":
-                    sort.text = "ОБЫЧНАЯ\nПУЛЯ";
+                    text.text = "ОБЫЧНАЯ\nПУЛЯ";
                     break;
                 case "DEFEAT":
-                    sort.text = "ПОРАЖЕНИЕ";
-                    sort.fontSize = 110;
+                    text.text = "ПОРАЖЕНИЕ";
+                    text.fontSize = 110;
                     break;
                 case "QUIT TO MENU":
-                    sort.text = "ВЫЙТИ\nВ МЕНЮ";
+                    text.text = "ВЫЙТИ\nВ МЕНЮ";
                     break;
                 case "BUY LIVES":
-                    sort.text = "КУПИТЬ\nЖИЗНИ";
+                    text.text = "КУПИТЬ\nЖИЗНИ";
                     break;
                 case "CONTINUE":
-                    sort.text = "ОЖИТЬ";
+                    text.text = "ОЖИТЬ";
                     break;
                 case "PLAY AGAIN":
-                    sort.text = "ИГРАТЬ\nЗАНОВО";
+                    text.text = "ИГРАТЬ\nЗАНОВО";
                     break;
                 case "WHAT DO YOU WANT TO IMPROVE?":
-                    sort.text = "КАКОЙ НАВЫК ВЫ ХОТИТЕ УЛУЧШИТЬ?";
+                    text.text = "КАКОЙ НАВЫК ВЫ ХОТИТЕ УЛУЧШИТЬ?";
                     break;
                 case "LEVEL UP!":
-                    sort.text = "УРОВЕНЬ ПОЛУЧЕН!";
+                    text.text = "УРОВЕНЬ ПОЛУЧЕН!";
                     break;
                 case "LUCK":
-                    sort.text = "УДАЧА";
+                    text.text = "УДАЧА";
                     break;
                 case "BULLET SPEED":
-                    sort.text = "СКОРОСТЬ ПУЛИ";
+                    text.text = "СКОРОСТЬ ПУЛИ";
                     break;
                 case "...MORE TO COME":
-                    sort.text = "...БУДУТ И ДРУГИЕ";
+                    text.text = "...БУДУТ И ДРУГИЕ";
                     break;
                 case "BACK":
-                    sort.text = "НАЗАД";
+                    text.text = "НАЗАД";
                     break;
                 case "DIFFICULTY":
-                    sort.text = "СЛОЖНОСТЬ";
+                    text.text = "СЛОЖНОСТЬ";
                     break;
                 case "LEVEL":
-                    sort.text = "УРОВЕНЬ";
+                    text.text = "УРОВЕНЬ";
                     break;
                 case "LVL\n02":
-                    sort.text = "УР.\n02";
+                    text.text = "УР.\n02";
                     break;
                 case "LVL\n05":
-                    sort.text = "УР.\n05";
+                    text.text = "УР.\n05";
                     break;
                 case "LVL\n10":
-                    sort.text = "УР.\n10";
+                    text.text = "УР.\n10";
                     break;
                 case "LVL\n12":
-                    sort.text = "УР.\n12";
+                    text.text = "УР.\n12";
                     break;
                 case "RAZOR BULLETS UNLOCKED":
-                    sort.text = "РАЗРЫВНЫЕ ПУЛИ ОТКРЫТЫ";
+                    text.text = "РАЗРЫВНЫЕ ПУЛИ ОТКРЫТЫ";
                     break;
                 case "ABSORBING BULLETS UNLOCKED":
-                    sort.text = "ПОГЛОЩАЮЩИЕ ПУЛИ ОТКРЫТЫ";
+                    text.text = "ПОГЛОЩАЮЩИЕ ПУЛИ ОТКРЫТЫ";
                     break;
                 case "ANTIGRAVI BULLETS UNLOCKED":
-                    sort.text = "АНТИГРАВИ ПУЛИ ОТКРЫТЫ";
+                    text.text = "АНТИГРАВИ ПУЛИ ОТКРЫТЫ";
                     break;
                 case "INSTANT BULLETS UNLOCKED":
-                    sort.text = "МГНОВЕННЫЕ ПУЛИ ОТКРЫТЫ";
+                    text.text = "МГНОВЕННЫЕ ПУЛИ ОТКРЫТЫ";
                     break;
                 case "RAINBOW BULLET TRAIL UNLOCKED":
-                    sort.text = "ОТКРЫТ РАДУЖНЫЙ СЛЕД ПУЛИ";
+                    text.text = "ОТКРЫТ РАДУЖНЫЙ СЛЕД ПУЛИ";
                     break;
                 case "ENEMY FRANK UNLOCKED":
-                    sort.text = "ОТКРЫТ НОВЫЙ ВРАГ: ФРЭНК";
+                    text.text = "ОТКРЫТ НОВЫЙ ВРАГ: ФРЭНК";
                     break;
                 case "HORSE MASK UNLOCKED":
-                    sort.text = "ОТКРЫТА МАСКА ЛОШАДИ";
+                    text.text = "ОТКРЫТА МАСКА ЛОШАДИ";
                     break;
                 case "ENEMY GILZA UNLOCKED":
-                    sort.text = "ОТКРЫТ НОВЫЙ ВРАГ: ГИЛЬЗА";
+                    text.text = "ОТКРЫТ НОВЫЙ ВРАГ: ГИЛЬЗА";
                     break;
 
                 case "ACHIEVEMENT UNLOCKED!":
-                    sort.text = "ОТКРЫТО ДОСТИЖЕНИЕ!";
+                    text.text = "ОТКРЫТО ДОСТИЖЕНИЕ!";
                     break;
 
                 case "IT HAPPENS":
-                    sort.text = "БЫВАЕТ";
+                    text.text = "БЫВАЕТ";
                     break;
                 case "Pooli and a bad guy both lost their guns.":
-                    sort.text = "Пули и плохой парень оба лишились своих пистолетов.";
+                    text.text = "Пули и плохой парень оба лишились своих пистолетов.";
                     break;
                 case "NO ONE TO TELL THE STORY":
-                    sort.text = "И НЕКОМУ РАССКАЗАТЬ ОБ ЭТОМ";
+                    text.text = "И НЕКОМУ РАССКАЗАТЬ ОБ ЭТОМ";
                     break;
                 case "Pooli and a bad guy killed each other.":
-                    sort.text = "Пули и плохой парень оба погибли.";
+                    text.text = "Пули и плохой парень оба погибли.";
                     break;
                 case "SUDDENLY,\u00A0DISCO!":
-                    sort.text = "НЕОЖИДАННО, ДИСКОТЕКА!";
+                    text.text = "НЕОЖИДАННО, ДИСКОТЕКА!";
                     break;
                 case "Pooli and a bad guy both misfired and a random disco event has started.":
-                    sort.text = "Пули и плохой парень оба промахнулись и внезапно началась дискотека.";
+                    text.text = "Пули и плохой парень оба промахнулись и внезапно началась дискотека.";
                     break;
                 case "SLIPPERY FLOOR":
-                    sort.text = "СКОЛЬЗКИЙ ПОЛ";
+                    text.text = "СКОЛЬЗКИЙ ПОЛ";
                     break;
                 case "Used device accelerometer while Pooli is dead to drag her body.":
-                    sort.text = "Использовать акселерометр устройства в то время как Пули мертва.";
+                    text.text = "Использовать акселерометр устройства в то время как Пули мертва.";
                     break;
                 case "YOUR DAD WOULD BE PROUD OF YOU":
-                    sort.text = "ТВОЙ ОТЕЦ ГОРДИЛСЯ БЫ ТОБОЙ";
+                    text.text = "ТВОЙ ОТЕЦ ГОРДИЛСЯ БЫ ТОБОЙ";
                     break;
                 case "Killed a bad guy.":
-                    sort.text = "Убить плохого парня.";
+                    text.text = "Убить плохого парня.";
                     break;
                 case "LET THE BULLETS HIT THE FLOOR!":
-                    sort.text = "ДА ПРОНЗЯТ ЖЕ ПУЛИ ПОЛ!";
+                    text.text = "ДА ПРОНЗЯТ ЖЕ ПУЛИ ПОЛ!";
                     break;
                 case "Shot the floor.":
-                    sort.text = "Выстрелить в пол.";
+                    text.text = "Выстрелить в пол.";
                     break;
                 case "THAT AWKWARD MOMENT":
-                    sort.text = "ЭТОТ НЕЛОВКИЙ МОМЕНТ";
+                    text.text = "ЭТОТ НЕЛОВКИЙ МОМЕНТ";
                     break;
                 case "Pooli and a bad guy both misfired.":
-                    sort.text = "У Пули и плохого парня произошли осечки.";
+                    text.text = "У Пули и плохого парня произошли осечки.";
                     break;
                 case "YOU WON'T NEED IT ANYMORE":
-                    sort.text = "ТЕБЕ ЭТО БОЛЬШЕ НЕ ПОНАДОБИТСЯ";
+                    text.text = "ТЕБЕ ЭТО БОЛЬШЕ НЕ ПОНАДОБИТСЯ";
                     break;
                 case "Disarm a bad guy when they're already dead.":
-                    sort.text = "Обезоружить плохого парня в то время как он уже мертв.";
+                    text.text = "Обезоружить плохого парня в то время как он уже мертв.";
                     break;
                 case "HEY! GIVE IT BACK!":
-                    sort.text = "ЭЙ! ОТДАЙ!";
+                    text.text = "ЭЙ! ОТДАЙ!";
                     break;
                 case "Lose your gun.":
-                    sort.text = "Потерять пистолет.";
+                    text.text = "Потерять пистолет.";
                     break;
                 case "IT'S NOT YOUR LUCKY DAY":
-                    sort.text = "НЕ ТВОЙ ДЕНЬ";
+                    text.text = "НЕ ТВОЙ ДЕНЬ";
                     break;
                 case "Disarm a bad guy.":
-                    sort.text = "Обезоружить плохого парня.";
+                    text.text = "Обезоружить плохого парня.";
                     break;
                 case "YOU'RE SO KIND!":
-                    sort.text = "ЭТО ТАК МИЛО!";
+                    text.text = "ЭТО ТАК МИЛО!";
                     break;
                 case "Didn't kill an innocent.":
-                    sort.text = "Не убить невинного.";
+                    text.text = "Не убить невинного.";
                     break;
                 case "YOU'RE SUCH A BAD PERSON":
-                    sort.text = "ТЫ УЖАСНЫЙ ЧЕЛОВЕК";
+                    text.text = "ТЫ УЖАСНЫЙ ЧЕЛОВЕК";
                     break;
                 case "Killed an innocent.":
-                    sort.text = "Убить невинного.";
+                    text.text = "Убить невинного.";
                     break;
                 case "BABY STEPS: MY FIRST MISFIRE":
-                    sort.text = "РУК-ВО ДЛЯ 'ЧАЙНИКОВ': ОСЕЧКИ";
+                    text.text = "РУК-ВО ДЛЯ 'ЧАЙНИКОВ': ОСЕЧКИ";
                     break;
                 case "Tried to shoot too early.":
-                    sort.text = "Попытаться выстрелить слишком рано.";
+                    text.text = "Попытаться выстрелить слишком рано.";
                     break;
                 case "DEATH IS ONLY THE BEGINNING":
-                    sort.text = "СМЕРТЬ ЭТО ТОЛЬКО НАЧАЛО";
+                    text.text = "СМЕРТЬ ЭТО ТОЛЬКО НАЧАЛО";
                     break;
                 case "Pooli died.":
-                    sort.text = "Пули погибла.";
+                    text.text = "Пули погибла.";
                     break;
                 case "BORN TO BE A GUN SLINGER":
-                    sort.text = "ПРИРОЖДЕННЫЙ СТРЕЛОК";
+                    text.text = "ПРИРОЖДЕННЫЙ СТРЕЛОК";
                     break;
                 case "Shoot a bullet, then disarm a bad guy, then kill them.":
-                    sort.text = "Попасть в пулю, обезоружить плохого парня и после убить его.";
+                    text.text = "Попасть в пулю, обезоружить плохого парня и после убить его.";
                     break;
                 case "LOVE AT FIRST SIGHT":
-                    sort.text = "ЛЮБОВЬ С ПЕРВОГО ВЗГЛЯДА";
+                    text.text = "ЛЮБОВЬ С ПЕРВОГО ВЗГЛЯДА";
                     break;
                 case "Two bullets collided.":
-                    sort.text = "Попасть во встречную пулю.";
+                    text.text = "Попасть во встречную пулю.";
                     break;
                 case "WELL, THAT'S LUCKY!":
-                    sort.text = "ОГО! ВОТ ЭТО УДАЧА!";
+                    text.text = "ОГО! ВОТ ЭТО УДАЧА!";
                     break;
                 case "Misfired, then a bad guy missed.":
-                    sort.text = "Плохой парень промахнулся после того как у Пули произошла осечка.";
+                    text.text = "Плохой парень промахнулся после того как у Пули произошла осечка.";
                     break;
                 case "BOTTLE CAP'D":
-                    sort.text = "БЫВАЕТ";
+                    text.text = "БЫВАЕТ";
                     break;
                 case "Killed by a bottle.":
-                    sort.text = "Погибнуть от удара бутылкой.";
+                    text.text = "Погибнуть от удара бутылкой.";
                     break;
                 case "SLICE & DICE":
-                    sort.text = "БАБАХ!";
+                    text.text = "БАБАХ!";
                     break;
                 case "Unlocked the Razor Bullets.":
-                    sort.text = "Открыть разрывные пули.";
+                    text.text = "Открыть разрывные пули.";
                     break;
                 case "HEADS WILL ROLL":
-                    sort.text = "ГОЛОВУ С ПЛЕЧ!";
+                    text.text = "ГОЛОВУ С ПЛЕЧ!";
                     break;
                 case "Blew of an enemies head.":
-                    sort.text = "Отсрелить голову плохого парня.";
+                    text.text = "Отсрелить голову плохого парня.";
                     break;
                 case "BREAK A LEG":
-                    sort.text = "СИНЯК БУДЕТ";
+                    text.text = "СИНЯК БУДЕТ";
                     break;
                 case "Blew of an enemies leg.":
-                    sort.text = "Отсрелить ногу плохого парня.";
+                    text.text = "Отсрелить ногу плохого парня.";
                     break;
                 case "SHAKE MY STRONG HAND":
-                    sort.text = "РУКА ПОМОЩИ";
+                    text.text = "РУКА ПОМОЩИ";
                     break;
                 case "Blew of an enemies hand.":
-                    sort.text = "Отстрелить руку плохого парня.";
+                    text.text = "Отстрелить руку плохого парня.";
                     break;
                 case "GET IN MY BELLY":
-                    sort.text = "ПОЛЕЗАЙ КО МНЕ В ЖИВОТ";
+                    text.text = "ПОЛЕЗАЙ КО МНЕ В ЖИВОТ";
                     break;
                 case "Unlocked the Absorbing Bullets.":
-                    sort.text = "Открыть поглощающие пули.";
+                    text.text = "Открыть поглощающие пули.";
                     break;
                 case "OM NOM NOM":
-                    sort.text = "НЯМ НЯМ НЯМ";
+                    text.text = "НЯМ НЯМ НЯМ";
                     break;
                 case "Swallowed an enemies bullet.":
-                    sort.text = "Поглотить пулю противника.";
+                    text.text = "Поглотить пулю противника.";
                     break;
                 case "BLINK AND YOU'LL MISS IT":
-                    sort.text = "Я, КАЖЕТСЯ, МОРГНУЛ";
+                    text.text = "Я, КАЖЕТСЯ, МОРГНУЛ";
                     break;
                 case "Unlocked the Instant Bullets.":
-                    sort.text = "Открыть мгновенные пули.";
+                    text.text = "Открыть мгновенные пули.";
                     break;
                 case "THEY DIDN'T SEE IT COMING":
-                    sort.text = "ИЗ НИОТКУДА";
+                    text.text = "ИЗ НИОТКУДА";
                     break;
                 case "Killed an enemy with an Instant Bullet.":
-                    sort.text = "Убить плохого парня при помощи мгновенной пули.";
+                    text.text = "Убить плохого парня при помощи мгновенной пули.";
                     break;
                 case "SPREAD YOUR WINGS":
-                    sort.text = "РАСПРАВЬ СВОИ КРЫЛЬЯ";
+                    text.text = "РАСПРАВЬ СВОИ КРЫЛЬЯ";
                     break;
                 case "Unlocked the Anti Gravitation bullets.":
-                    sort.text = "Открыть антигравитационные пули.";
+                    text.text = "Открыть антигравитационные пули.";
                     break;
                 case "FLY MY PRETTIES":
-                    sort.text = "ЛЕТИТЕ, МОИ МИЛЫЕ";
+                    text.text = "ЛЕТИТЕ, МОИ МИЛЫЕ";
                     break;
                 case "Killed an enemy using anti gravitation bullet.":
-                    sort.text = "Убить противника при помощи антигравитационной пули.";
+                    text.text = "Убить противника при помощи антигравитационной пули.";
                     break;
                 case "SMASHING":
-                    sort.text = "ХРЯСЬ!";
+                    text.text = "ХРЯСЬ!";
                     break;
                 case "Shot a glass bottle.":
-                    sort.text = "Попасть в бутылку.";
+                    text.text = "Попасть в бутылку.";
                     break;
                 case "RECYCLING":
-                    sort.text = "ГДЕ УБОРЩИК?";
+                    text.text = "ГДЕ УБОРЩИК?";
                     break;
                 case "Shot 100 bottles.":
-                    sort.text = "Попасть в 100 бутылок.";
+                    text.text = "Попасть в 100 бутылок.";
                     break;
                 case "NICE SPECS":
-                    sort.text = "ДАЙ ПОТАСКАТЬ";
+                    text.text = "ДАЙ ПОТАСКАТЬ";
                     break;
                 case "Shot off an enemies glasses.":
-                    sort.text = "Сбить очки с плохого парня.";
+                    text.text = "Сбить очки с плохого парня.";
                     break;
                 case "STOP PLAYING WITH YOURSELF":
-                    sort.text = "ХВАТИТ ИГРАТЬ С САМИМ СОБОЙ";
+                    text.text = "ХВАТИТ ИГРАТЬ С САМИМ СОБОЙ";
                     break;
                 case "Played a Versus game.":
-                    sort.text = "Сыграть в совместный режим.";
+                    text.text = "Сыграть в совместный режим.";
                     break;
                 case "NUTCRACKER":
-                    sort.text = "ЩЕЛКУНЧИК";
+                    text.text = "ЩЕЛКУНЧИК";
                     break;
                 case "Do a crotch kill.":
-                    sort.text = "Я думаю, это достижение не нуждается в описании.";
+                    text.text = "Я думаю, это достижение не нуждается в описании.";
                     break;
                 case "SHATTERING":
-                    sort.text = "УСТРОЙ ДЕСТРОЙ";
+                    text.text = "УСТРОЙ ДЕСТРОЙ";
                     break;
                 case "Shoot a window out but nothing else and survive.":
-                    sort.text = "Безнаказанно выстрелить в окно и выжить.";
+                    text.text = "Безнаказанно выстрелить в окно и выжить.";
                     break;
                 case "DO YOU FEEL LUCKY, PUNK?":
-                    sort.text = "ПОЗОЛОЧЕННАЯ РУЧКА";
+                    text.text = "ПОЗОЛОЧЕННАЯ РУЧКА";
                     break;
                 case "Don't move and don't die.":
-                    sort.text = "Бездействовать и не погибнуть.";
+                    text.text = "Бездействовать и не погибнуть.";
                     break;
                 case "A VIEW TO KILL":
-                    sort.text = "ПРИВЕТ, АСФАЛЬТ";
+                    text.text = "ПРИВЕТ, АСФАЛЬТ";
                     break;
                 case "Knock an enemy out of a window.":
-                    sort.text = "Разбить оппонентом окно.";
+                    text.text = "Разбить оппонентом окно.";
                     break;
                 case "SPECCY UPPIES":
-                    sort.text = "ЧЕКАНКА ОЧКОВ";
+                    text.text = "ЧЕКАНКА ОЧКОВ";
                     break;
                 case "Shoot glasses in the air.":
-                    sort.text = "Выстрелить в очки, пока они находятся в воздухе.";
+                    text.text = "Выстрелить в очки, пока они находятся в воздухе.";
                     break;
                 case "GUNNY UPPIES":
-                    sort.text = "ЧЕКАНКА ПИСТОЛЕТА";
+                    text.text = "ЧЕКАНКА ПИСТОЛЕТА";
                     break;
                 case "Shoot a gun in the air.":
-                    sort.text = "Выстрелить в пистолет, пока он находится в воздухе.";
+                    text.text = "Выстрелить в пистолет, пока он находится в воздухе.";
                     break;
                 case "W-W-W-WINDOW BREAKER":
-                    sort.text = "ХУЛИGUN";
+                    text.text = "ХУЛИGUN";
                     break;
                 case "Break a window using an enemies gun.":
-                    sort.text = "Разбить окно при помощи пистолета оппонента.";
+                    text.text = "Разбить окно при помощи пистолета оппонента.";
                     break;
             }
         }
     }
-    void Translate2()
+    void TranslateToPortuguese()
     {
         Texts = FindObjectsOfType<Text>();
-        foreach (Text sort in Texts)
+        foreach (Text text in Texts)
         {
-            switch (sort.text)
+            switch (text.text)
             {
                 case "BUY 5 LIVES\n& 1200 FP":
-                    sort.text = "COMPRAR 5 VIDAS\nE 1200 FP";
-                    sort.fontSize = 14;
+                    text.text = "COMPRAR 5 VIDAS\nE 1200 FP";
+                    text.fontSize = 14;
                     break;
                 case "BUY 12 LIVES\n& 2400 FP":
-                    sort.text = "COMPRAR 12 VIDAS\nE 2400 FP";
-                    sort.fontSize = 14;
+                    text.text = "COMPRAR 12 VIDAS\nE 2400 FP";
+                    text.fontSize = 14;
                     break;
                 case "BUY 50 LIVES\n& 10000 FP":
-                    sort.text = "COMPRAR 50 VIDAS\nE 10000 FP";
-                    sort.fontSize = 14;
+                    text.text = "COMPRAR 50 VIDAS\nE 10000 FP";
+                    text.fontSize = 14;
                     break;
                 case "BUY 150 LIVES\n& 25000 FP":
-                    sort.text = "COMPRAR 150 VIDAS\nE 25000 FP";
-                    sort.fontSize = 14;
+                    text.text = "COMPRAR 150 VIDAS\nE 25000 FP";
+                    text.fontSize = 14;
                     break;
                 case "BUY 500 LIVES\n& MILLION FP":
-                    sort.text = "COMPRAR 500 VIDAS\nE MILHÕES FP";
-                    sort.fontSize = 14;
+                    text.text = "COMPRAR 500 VIDAS\nE MILHÕES FP";
+                    text.fontSize = 14;
                     break;
                 case "BUY LIVES AND FAME POINTS":
-                    sort.text = "COMPRAR VIDAS E PONTOS DE FAMA";
+                    text.text = "COMPRAR VIDAS E PONTOS DE FAMA";
                     break;
                 case "GET READY":
-                    sort.text = "PREPARE-SE";
+                    text.text = "PREPARE-SE";
                     break;
                 case "TO SHOOT SOME BOTTLES":
-                    sort.text = "PARA FILMAR ALGUMAS GARRAFAS";
+                    text.text = "PARA FILMAR ALGUMAS GARRAFAS";
                     break;
                 case "CUSTOMIZE":
-                    sort.text = "CUSTOMIZAR";
+                    text.text = "CUSTOMIZAR";
                     break;
                 case "THE DEUL IS OVER":
-                    sort.text = "O DUELO ACABA";
+                    text.text = "O DUELO ACABA";
                     break;
                 case "TAP HERE OR SWIPE UP TO CONTINUE":
-                    sort.text = "TAP AQUI OU PASSE PARA CONTINUAR";
+                    text.text = "TAP AQUI OU PASSE PARA CONTINUAR";
                     break;
                 case "WATCH VIDEO AND GET FREE LIVES":
-                    sort.text = "ASSISTA AO VÍDEO E GANHE VIDAS LIVRES";
+                    text.text = "ASSISTA AO VÍDEO E GANHE VIDAS LIVRES";
                     break;
                 case "SAVE & QUIT":
-                    sort.text = "SALVAR E SAIR";
+                    text.text = "SALVAR E SAIR";
                     break;
                 case "BUY BULLETS":
-                    sort.text = "COMPRAR BALAS";
+                    text.text = "COMPRAR BALAS";
                     break;
                 case "BULLET SHOP":
-                    sort.fontSize = 70;
-                    sort.text = "LOJA DE BALAS";
+                    text.fontSize = 70;
+                    text.text = "LOJA DE BALAS";
                     break;
                 case "SURPRISING OPPONENTS SINCE 1836":
-                    sort.text = "SURPREENDENDO OPONENTES DESDE 1836";
+                    text.text = "SURPREENDENDO OPONENTES DESDE 1836";
                     break;
                 case "FAME POINTS AVAILABLE:":
-                    sort.text = "PONTOS DE FAMA DISPONÍVEIS";
+                    text.text = "PONTOS DE FAMA DISPONÍVEIS";
                     break;
                 case "RAZOR\nBULLET":
-                    sort.text = "BALA\nGILETE";
+                    text.text = "BALA\nGILETE";
                     break;
                 case "ABSORBING\nBULLET":
-                    sort.text = "BALA\nABSORVÍVEL";
+                    text.text = "BALA\nABSORVÍVEL";
                     break;
                 case "ANTIGRAVI\nBULLET":
-                    sort.text = "BALA\nANTIGRAVI";
+                    text.text = "BALA\nANTIGRAVI";
                     break;
                 case "INSTANT\nBULLET":
-                    sort.text = "\u00A0BALA\nINSTANTÂNEA";
+                    text.text = "\u00A0BALA\nINSTANTÂNEA";
                     break;
                 case "NORMAL\nBULLET":
-                    sort.text = "BALA\nCOMUM";
+                    text.text = "BALA\nCOMUM";
                     break;
                 case "ANTIGRAV AMMO":
-                    sort.text = "ANTIGRAVI BALAS";
+                    text.text = "ANTIGRAVI BALAS";
                     break;
                 case "RAZOR AMMO":
-                    sort.text = "GILETE BALAS";
+                    text.text = "GILETE BALAS";
                     break;
                 case "INSTANT AMMO":
-                    sort.text = "INSTANTÂNEA BALAS";
+                    text.text = "INSTANTÂNEA BALAS";
                     break;
                 case "ABSORBING AMMO":
-                    sort.text = "ABSORVÍVEL BALAS";
+                    text.text = "ABSORVÍVEL BALAS";
                     break;
                 case "DEFEAT":
-                    sort.text = "DERROTA";
-                    sort.fontSize = 150;
+                    text.text = "DERROTA";
+                    text.fontSize = 150;
                     break;
                 case "QUIT TO MENU":
-                    sort.text = "SAIR PARA\nO MENU";
+                    text.text = "SAIR PARA\nO MENU";
                     break;
                 case "BUY LIVES":
-                    sort.text = "COMPRAR\nVIDA";
+                    text.text = "COMPRAR\nVIDA";
                     break;
                 case "CONTINUE":
-                    sort.text = "CONTINUAR";
+                    text.text = "CONTINUAR";
                     break;
                 case "PLAY AGAIN":
-                    sort.text = "JOGAR\nNOVAMENTE";
+                    text.text = "JOGAR\nNOVAMENTE";
                     break;
                 case "WHAT DO YOU WANT TO IMPROVE?":
-                    sort.text = "O QUE VOCÊ QUER QUE MELHORE?";
+                    text.text = "O QUE VOCÊ QUER QUE MELHORE?";
                     break;
                 case "LEVEL UP!":
-                    sort.text = "SUBIR DE NÍVEL!";
+                    text.text = "SUBIR DE NÍVEL!";
                     break;
                 case "LUCK":
-                    sort.text = "SORTE";
+                    text.text = "SORTE";
                     break;
                 case "BULLET SPEED":
-                    sort.text = "VELOCIDADE DA BALA";
+                    text.text = "VELOCIDADE DA BALA";
                     break;
                 case "...MORE TO COME":
-                    sort.text = "...HAVERÃO MAIS";
+                    text.text = "...HAVERÃO MAIS";
                     break;
                 case "BACK":
-                    sort.text = "VOLTAR";
+                    text.text = "VOLTAR";
                     break;
                 case "DIFFICULTY":
-                    sort.text = "DIFICULDADE";
+                    text.text = "DIFICULDADE";
                     break;
                 case "LEVEL":
-                    sort.text = "NÍVEL";
+                    text.text = "NÍVEL";
                     break;
                 case "LVL\n02":
-                    sort.text = "NÍV.\n02";
+                    text.text = "NÍV.\n02";
                     break;
                 case "LVL\n05":
-                    sort.text = "NÍV.\n05";
+                    text.text = "NÍV.\n05";
                     break;
                 case "LVL\n10":
-                    sort.text = "NÍV.\n10";
+                    text.text = "NÍV.\n10";
                     break;
                 case "LVL\n12":
-                    sort.text = "NÍV.\n12";
+                    text.text = "NÍV.\n12";
                     break;
                 case "RAZOR BULLETS UNLOCKED":
-                    sort.text = "BALA GILETE DESBLOQUEADO";
+                    text.text = "BALA GILETE DESBLOQUEADO";
                     break;
                 case "ABSORBING BULLETS UNLOCKED":
-                    sort.text = "BALA ABSORVÍVEL DESBLOQUEADO";
+                    text.text = "BALA ABSORVÍVEL DESBLOQUEADO";
                     break;
                 case "INSTANT BULLETS UNLOCKED":
-                    sort.text = "BALA INSTANTÂNEA DESBLOQUEADO";
+                    text.text = "BALA INSTANTÂNEA DESBLOQUEADO";
                     break;
                 case "ANTIGRAVI BULLETS UNLOCKED":
-                    sort.text = "BALA ANTIGRAVITAÇÃO DESBLOQUEADO";
+                    text.text = "BALA ANTIGRAVITAÇÃO DESBLOQUEADO";
                     break;
                 case "RAINBOW BULLET TRAIL UNLOCKED":
-                    sort.text = "ARCO-ÍRIS BALA TRILHA DESBLOQUEADO";
+                    text.text = "ARCO-ÍRIS BALA TRILHA DESBLOQUEADO";
                     break;
                 case "ENEMY FRANK UNLOCKED":
-                    sort.text = "INIMIGO FRANK DESBLOQUEADO";
+                    text.text = "INIMIGO FRANK DESBLOQUEADO";
                     break;
                 case "HORSE MASK UNLOCKED":
-                    sort.text = "MÁSCARA DE CAVALO DESBLOQUEADO";
+                    text.text = "MÁSCARA DE CAVALO DESBLOQUEADO";
                     break;
                 case "ENEMY GILZA UNLOCKED":
-                    sort.text = "INIMIGO GILZA DESBLOQUEADO";
+                    text.text = "INIMIGO GILZA DESBLOQUEADO";
                     break;
                 case "ACHIEVEMENT UNLOCKED!":
-                    sort.text = "CONQUISTA DESBLOQUEADA!";
+                    text.text = "CONQUISTA DESBLOQUEADA!";
                     break;
                 case "SUDDENLY,\u00A0DISCO!":
-                    sort.text = "DE\u00A0REPENTE,\u00A0DISCO!";
+                    text.text = "DE\u00A0REPENTE,\u00A0DISCO!";
                     break;
                 case "Pooli and a bad guy both misfired and a random disco event has started.":
-                    sort.text = "Pooli e o vilão erraram e um evento disco começou.";
+                    text.text = "Pooli e o vilão erraram e um evento disco começou.";
                     break;
                 case "SLIPPERY FLOOR":
-                    sort.text = "CHÃO ESCORREGADIO";
+                    text.text = "CHÃO ESCORREGADIO";
                     break;
                 case "Used device accelerometer while Pooli is dead to drag her body.":
-                    sort.text = "Usou acelerômetro do dispositivo enquanto Pooli está morta para arrastar seu corpo.";
+                    text.text = "Usou acelerômetro do dispositivo enquanto Pooli está morta para arrastar seu corpo.";
                     break;
                 case "YOUR DAD WOULD BE PROUD OF YOU":
-                    sort.text = "SEU PAI FICARIA ORGULHOSO DE VOCÊ";
+                    text.text = "SEU PAI FICARIA ORGULHOSO DE VOCÊ";
                     break;
                 case "Killed a bad guy.":
-                    sort.text = "Matou um vilão.";
+                    text.text = "Matou um vilão.";
                     break;
                 case "LET THE BULLETS HIT THE FLOOR!":
-                    sort.text = "QUE AS BALAS ATINJAM O CHÃO!";
+                    text.text = "QUE AS BALAS ATINJAM O CHÃO!";
                     break;
                 case "Shot the floor.":
-                    sort.text = "Atirou no chão.";
+                    text.text = "Atirou no chão.";
                     break;
                 case "THAT AWKWARD MOMENT":
-                    sort.text = "AQUELE MOMENTO CONSTRANGEDOR";
+                    text.text = "AQUELE MOMENTO CONSTRANGEDOR";
                     break;
                 case "Pooli and a bad guy both misfired.":
-                    sort.text = "Pooli e o vilão erraram.";
+                    text.text = "Pooli e o vilão erraram.";
                     break;
                 case "YOU WON'T NEED IT ANYMORE":
-                    sort.text = "VOCÊ NÃO PRECISA MAIS DISSO";
+                    text.text = "VOCÊ NÃO PRECISA MAIS DISSO";
                     break;
                 case "Disarm a bad guy when they're already dead.":
-                    sort.text = "Desarmou um vilão quando ele já estava morto.";
+                    text.text = "Desarmou um vilão quando ele já estava morto.";
                     break;
                 case "HEY! GIVE IT BACK!":
-                    sort.text = "EI! DEVOLVA!";
+                    text.text = "EI! DEVOLVA!";
                     break;
                 case "Lose your gun.":
-                    sort.text = "Perdeu sua arma.";
+                    text.text = "Perdeu sua arma.";
                     break;
                 case "IT'S NOT YOUR LUCKY DAY":
-                    sort.text = "ESSE NÃO É O SEU DIA DE SORTE";
+                    text.text = "ESSE NÃO É O SEU DIA DE SORTE";
                     break;
                 case "Disarm a bad guy.":
-                    sort.text = "Desarmou um vilão.";
+                    text.text = "Desarmou um vilão.";
                     break;
                 case "YOU'RE SO KIND!":
-                    sort.text = "VOCÊ É TÃO GENTIL!";
+                    text.text = "VOCÊ É TÃO GENTIL!";
                     break;
                 case "Didn't kill an innocent.":
-                    sort.text = "Não matou um inocente.";
+                    text.text = "Não matou um inocente.";
                     break;
                 case "YOU'RE SUCH A BAD PERSON":
-                    sort.text = "VOCÊ É UMA PESSOA TÃO MÁ";
+                    text.text = "VOCÊ É UMA PESSOA TÃO MÁ";
                     break;
                 case "Killed an innocent.":
-                    sort.text = "Matou um inocente.";
+                    text.text = "Matou um inocente.";
                     break;
                 case "BABY STEPS: MY FIRST MISFIRE":
-                    sort.text = "PRIMEIROS PASSOS: MEU PRIMEIRO ERRO";
+                    text.text = "PRIMEIROS PASSOS: MEU PRIMEIRO ERRO";
                     break;
                 case "Tried to shoot too early.":
-                    sort.text = "Tentou atirar muito cedo.";
+                    text.text = "Tentou atirar muito cedo.";
                     break;
                 case "DEATH IS ONLY THE BEGINNING":
-                    sort.text = "A MORTE É APENAS O COMEÇO";
+                    text.text = "A MORTE É APENAS O COMEÇO";
                     break;
                 case "Pooli died.":
-                    sort.text = "Pooli morreu.";
+                    text.text = "Pooli morreu.";
                     break;
                 case "BORN TO BE A GUN SLINGER":
-                    sort.text = "NASCIDO PARA SER UM ATIRADOR";
+                    text.text = "NASCIDO PARA SER UM ATIRADOR";
                     break;
                 case "Shoot a bullet, then disarm a bad guy, then kill them.":
-                    sort.text = "Atirou uma bala, desarmou o vilão e então o matou.";
+                    text.text = "Atirou uma bala, desarmou o vilão e então o matou.";
                     break;
                 case "LOVE AT FIRST SIGHT":
-                    sort.text = "AMOR À PRIMEIRA VISTA";
+                    text.text = "AMOR À PRIMEIRA VISTA";
                     break;
                 case "Two bullets collided.":
-                    sort.text = "Duas balas se encontraram.";
+                    text.text = "Duas balas se encontraram.";
                     break;
                 case "WELL, THAT'S LUCKY!":
-                    sort.text = "QUE SORTE!";
+                    text.text = "QUE SORTE!";
                     break;
                 case "Misfired, then a bad guy missed.":
-                    sort.text = "Errou e o vilão perdeu.";
+                    text.text = "Errou e o vilão perdeu.";
                     break;
                 case "BOTTLE CAP'D":
-                    sort.text = "BOTTLE CAP'D";
+                    text.text = "BOTTLE CAP'D";
                     break;
                 case "Killed by a bottle.":
-                    sort.text = "Morto por uma garrafa.";
+                    text.text = "Morto por uma garrafa.";
                     break;
                 case "SLICE & DICE":
-                    sort.text = "EXPLOSÃO";
+                    text.text = "EXPLOSÃO";
                     break;
                 case "Unlocked the Razor Bullets.":
-                    sort.text = "Desbloqueou as Balas Gilete.";
+                    text.text = "Desbloqueou as Balas Gilete.";
                     break;
                 case "HEADS WILL ROLL":
-                    sort.text = "CABEÇAS VÃO ROLAR";
+                    text.text = "CABEÇAS VÃO ROLAR";
                     break;
                 case "Blew of an enemies head.":
-                    sort.text = "Arrancou a cabeça de um inimigo.";
+                    text.text = "Arrancou a cabeça de um inimigo.";
                     break;
                 case "BREAK A LEG":
-                    sort.text = "QUEBRE A PERNA";
+                    text.text = "QUEBRE A PERNA";
                     break;
                 case "Blew of an enemies leg.":
-                    sort.text = "Arrancou a perna de um inimigo.";
+                    text.text = "Arrancou a perna de um inimigo.";
                     break;
                 case "SHAKE MY STRONG HAND":
-                    sort.text = "APERTE A MINHA MÃO";
+                    text.text = "APERTE A MINHA MÃO";
                     break;
                 case "Blew of an enemies hand.":
-                    sort.text = "Arrancou a mão de um inimigo.";
+                    text.text = "Arrancou a mão de um inimigo.";
                     break;
                 case "GET IN MY BELLY":
-                    sort.text = "VENHA PRA MINHA BARRIGA";
+                    text.text = "VENHA PRA MINHA BARRIGA";
                     break;
                 case "Unlocked the Absorbing Bullets.":
-                    sort.text = "Desbloqueou Balas Absorvíveis.";
+                    text.text = "Desbloqueou Balas Absorvíveis.";
                     break;
                 case "OM NOM NOM":
-                    sort.text = "GLUMP GLUMP GLUMP";
+                    text.text = "GLUMP GLUMP GLUMP";
                     break;
                 case "Swallowed an enemies bullet.":
-                    sort.text = "Engoliu a bala de um inimigo.";
+                    text.text = "Engoliu a bala de um inimigo.";
                     break;
                 case "BLINK AND YOU'LL MISS IT":
-                    sort.text = "PISCOU, PERDEU";
+                    text.text = "PISCOU, PERDEU";
                     break;
                 case "Unlocked the Instant Bullets.":
-                    sort.text = "Desbloqueou a Bala Instantânea.";
+                    text.text = "Desbloqueou a Bala Instantânea.";
                     break;
                 case "THEY DIDN'T SEE IT COMING":
-                    sort.text = "ELES NÃO VIRAM CHEGAR";
+                    text.text = "ELES NÃO VIRAM CHEGAR";
                     break;
                 case "Killed an enemy with an Instant Bullet.":
-                    sort.text = "Matou um inimigo com uma Bala Instantânea.";
+                    text.text = "Matou um inimigo com uma Bala Instantânea.";
                     break;
                 case "SPREAD YOUR WINGS":
-                    sort.text = "ABRA SUAS ASAS";
+                    text.text = "ABRA SUAS ASAS";
                     break;
                 case "Unlocked the Anti Gravitation bullets.":
-                    sort.text = "Desbloqueou a Bala anti gravitação.";
+                    text.text = "Desbloqueou a Bala anti gravitação.";
                     break;
                 case "FLY MY PRETTIES":
-                    sort.text = "VOAR MEUS ENFEITES";
+                    text.text = "VOAR MEUS ENFEITES";
                     break;
                 case "Killed an enemy using anti gravitation bullet.":
-                    sort.text = "Matou um inimigo com uma Bala anti gravitação.";
+                    text.text = "Matou um inimigo com uma Bala anti gravitação.";
                     break;
                 case "SMASHING":
-                    sort.text = "DESPEDACE";
+                    text.text = "DESPEDACE";
                     break;
                 case "Shot a glass bottle.":
-                    sort.text = "Atirou uma garrafa de vidro.";
+                    text.text = "Atirou uma garrafa de vidro.";
                     break;
                 case "RECYCLING":
-                    sort.text = "RECICLAGEM";
+                    text.text = "RECICLAGEM";
                     break;
                 case "Shot 100 bottles.":
-                    sort.text = "Atirou 100 garrafas.";
+                    text.text = "Atirou 100 garrafas.";
                     break;
                 case "NICE SPECS":
-                    sort.text = "NICE SPECS";
+                    text.text = "NICE SPECS";
                     break;
                 case "Shot off an enemies glasses.":
-                    sort.text = "Disparou fora os óculos de um inimigo.";
+                    text.text = "Disparou fora os óculos de um inimigo.";
                     break;
                 case "STOP PLAYING WITH YOURSELF":
-                    sort.text = "PARE DE BRINCAR SOZINHO";
+                    text.text = "PARE DE BRINCAR SOZINHO";
                     break;
                 case "Played a Versus game.":
-                    sort.text = "Jogou um jogo contra.";
+                    text.text = "Jogou um jogo contra.";
                     break;
                 case "IT HAPPENS":
-                    sort.text = "ACONTECE";
+                    text.text = "ACONTECE";
                     break;
                 case "Pooli and a bad guy both lost their guns.":
-                    sort.text = "Pooli e um cara mau ambos perderam suas armas.";
+                    text.text = "Pooli e um cara mau ambos perderam suas armas.";
                     break;
                 case "NO ONE TO TELL THE STORY":
-                    sort.text = "NINGUÉM VAI CONTAR UMA HISTÓRIA";
+                    text.text = "NINGUÉM VAI CONTAR UMA HISTÓRIA";
                     break;
                 case "Pooli and a bad guy killed each other.":
-                    sort.text = "Pooli e um cara mau mataram uns aos outros.";
+                    text.text = "Pooli e um cara mau mataram uns aos outros.";
                     break;
                 case "NUTCRACKER":
-                    sort.text = "QUEBRA-NOZES";
+                    text.text = "QUEBRA-NOZES";
                     break;
                 case "Do a crotch kill.":
-                    sort.text = "Fazer uma matança virilha.";
+                    text.text = "Fazer uma matança virilha.";
                     break;
                 case "SHATTERING":
-                    sort.text = "QUEBRANDO";
+                    text.text = "QUEBRANDO";
                     break;
                 case "Shoot a window out but nothing else and survive.":
-                    sort.text = "Atire uma janela fora, mas nada mais e sobreviver.";
+                    text.text = "Atire uma janela fora, mas nada mais e sobreviver.";
                     break;
                 case "DO YOU FEEL LUCKY, PUNK?":
-                    sort.text = "VOCÊ SENTE AFORTUNADO, PUNK?";
+                    text.text = "VOCÊ SENTE AFORTUNADO, PUNK?";
                     break;
                 case "Don't move and don't die.":
-                    sort.text = "Não se mova e não morrem.";
+                    text.text = "Não se mova e não morrem.";
                     break;
                 case "A VIEW TO KILL":
-                    sort.text = "A VISTA PARA MATAR";
+                    text.text = "A VISTA PARA MATAR";
                     break;
                 case "Knock an enemy out of a window.":
-                    sort.text = "Bata um inimigo para fora de uma janela.";
+                    text.text = "Bata um inimigo para fora de uma janela.";
                     break;
                 case "SPECCY UPPIES":
-                    sort.text = "SPEKKIS CUNHAGEM";
+                    text.text = "SPEKKIS CUNHAGEM";
                     break;
                 case "Shoot glasses in the air.":
-                    sort.text = "Vidros de tiro no ar.";
+                    text.text = "Vidros de tiro no ar.";
                     break;
                 case "GUNNY UPPIES":
-                    sort.text = "PISTOLA CUNHAGEM";
+                    text.text = "PISTOLA CUNHAGEM";
                     break;
                 case "Shoot a gun in the air.":
-                    sort.text = "Disparar uma arma no ar.";
+                    text.text = "Disparar uma arma no ar.";
                     break;
                 case "W-W-W-WINDOW BREAKER":
-                    sort.text = "J-J-J-JANELA BREAKER";
+                    text.text = "J-J-J-JANELA BREAKER";
                     break;
                 case "Break a window using an enemies gun.":
-                    sort.text = "Quebre uma janela usando uma pistola de inimigos.";
+                    text.text = "Quebre uma janela usando uma pistola de inimigos.";
                     break;
             }
         }
@@ -3187,10 +3187,10 @@ public class Rules : MonoBehaviour
                 {
                     heroicLabs.session.Gamer((Gamer success) =>
                     {
-                        string enviento = "Level Up";
+                        string eventName = "Level Up";
                         var descriptionDict = new Dictionary<string, object>();
                         descriptionDict.Add("Player " + success.Nickname + " just level up. Level: ", PlayerPrefs.GetInt("LVL"));
-                        Analytics.CustomEvent(enviento, descriptionDict);
+                        Analytics.CustomEvent(eventName, descriptionDict);
                     }, heroicLabs.error);
                 }
                 Time.timeScale = 1e-08f;
@@ -3520,11 +3520,11 @@ public class Rules : MonoBehaviour
 
         if (PlayerPrefs.GetString("Language") == "Russian")
         {
-            Translate();
+            TranslateToRussian();
         }
         if (PlayerPrefs.GetString("Language") == "Portuguese")
         {
-            Translate2();
+            TranslateToPortuguese();
         }
 
         if (Application.loadedLevelName == "Bottles" && Player.Dead)
@@ -3806,8 +3806,7 @@ public class Rules : MonoBehaviour
 
     public void FameGainLoss(Vector2 position, string text, string color)
     {
-        GameObject clone;
-        clone = Instantiate(GainLoss, position, GainLoss.transform.rotation) as GameObject;
+        GameObject clone = Instantiate(GainLoss, position, GainLoss.transform.rotation) as GameObject;
         clone.transform.SetParent(Fame.gameObject.transform);
         clone.transform.localScale = new Vector3(1f, 1f, 1f);
         clone.SetActive(true);

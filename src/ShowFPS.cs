@@ -11,12 +11,12 @@ public class ShowFPS : MonoBehaviour
     void Update()
     {
         // Uses the smoothed value from the previous frame, so the first frame divides by zero.
-        float timeleft = 1.0f / deltaTime;
+        float fps = 1.0f / deltaTime;
 
         // Exponential moving average with 0.1 weight keeps the display from flickering.
         deltaTime += (Time.deltaTime - deltaTime) * 0.1f;
 
-        if(timeleft < 30)
+        if(fps < 30)
         {
             FPS.color = Color.red;
         }
@@ -25,6 +25,6 @@ public class ShowFPS : MonoBehaviour
             FPS.color = Color.white;
         }
 
-        FPS.text = timeleft.ToString("0" + " FPS");
+        FPS.text = fps.ToString("0" + " FPS");
     }
 }

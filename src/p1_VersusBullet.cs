@@ -114,13 +114,13 @@ public class p1_VersusBullet : MonoBehaviour {
 			}
 			// The hole sits at order -1 on the Blood layer, behind other Blood sprites. Holes must
 			// hold at least one sprite.
-			GameObject flooh = new GameObject ("Floor_Hole");
-			flooh.transform.position = transform.position;
-			flooh.transform.rotation = Quaternion.identity;
-			flooh.AddComponent<SpriteRenderer>();
-			flooh.GetComponent<SpriteRenderer>().sortingLayerName = "Blood";
-			flooh.GetComponent<SpriteRenderer>().sortingOrder = -1;
-			flooh.GetComponent<SpriteRenderer>().sprite = Holes[Random.Range(0,Holes.Length)];
+			GameObject hole = new GameObject ("Floor_Hole");
+			hole.transform.position = transform.position;
+			hole.transform.rotation = Quaternion.identity;
+			hole.AddComponent<SpriteRenderer>();
+			hole.GetComponent<SpriteRenderer>().sortingLayerName = "Blood";
+			hole.GetComponent<SpriteRenderer>().sortingOrder = -1;
+			hole.GetComponent<SpriteRenderer>().sprite = Holes[Random.Range(0,Holes.Length)];
 		}
 		// Every collision ends the bullet, so each bullet can hit only once.
 		Destroy(transform.gameObject);
