@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// The bottle-shooting break (J16) and Break's 100 bottles achievement, then the bottle combo.
+// The bottle-shooting break and Break's 100 bottles achievement, then the bottle combo.
 public class BottlesTests
 {
 	// The break of a player on a PC, with Pooli's gun drawn (her first shot goes into the sky).

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// The classic duel (J9), level up (J10), the death screen (J11) and in-duel achievements (J18), then the rules they rest on.
+// The classic duel, level up, the death screen and in-duel achievements, then the rules they rest on.
 public class GameTests
 {
 	// A command that loads the next duel, and that duel's first frame.

@@ -1,4 +1,4 @@
-// Jobs J1-J8 (intro, menu, settings, translation, message of the day, mascot, online session, statistics) run through
+// The intro, menu, settings, translation, message of the day, mascot, online session and statistics run through
 // the Intro and Menu scenes of the example host, then the rules they rest on.
 using System;
 using System.Collections.Generic;
@@ -30,7 +30,7 @@ public class IntroMenuTests
 	}
 
 	[Fact]
-	public void J1_IntroStartsSdksPlaysItsSoundAndAClickSkipsToTheMenuUnderTheOverlay()
+	public void IntroStartsSdksPlaysItsSoundAndAClickSkipsToTheMenuUnderTheOverlay()
 	{
 		OneSignal.AppId = null;
 		Host.Boot("Intro");
@@ -56,7 +56,7 @@ public class IntroMenuTests
 	}
 
 	[Fact]
-	public void J2_MenuScreensFpsBackgroundsAndLinks()
+	public void MenuScreensFpsBackgroundsAndLinks()
 	{
 		Host.Boot("Menu", seed: 4);
 		Run("frames 5", "button Setup.Play");
@@ -90,7 +90,7 @@ public class IntroMenuTests
 	}
 
 	[Fact]
-	public void J3_SettingsChangeCameraBloodAudioAndLanguageWithReload()
+	public void SettingsChangeCameraBloodAudioAndLanguageWithReload()
 	{
 		Host.Boot("Menu");
 		Run("frames 5", "button Setup.Show_Settings", "button Setup.ChangeCamera", "button Setup.ChangeBlood", "button Setup.ChangeMuted");
@@ -109,7 +109,7 @@ public class IntroMenuTests
 	}
 
 	[Fact]
-	public void J4_ARussianDeviceSeesIntroOverlayAndMenuInRussian()
+	public void ARussianDeviceSeesIntroOverlayAndMenuInRussian()
 	{
 		Host.Boot("Intro", language: "Russian");
 		Run("frames 2");
@@ -125,7 +125,7 @@ public class IntroMenuTests
 	}
 
 	[Fact]
-	public void J5_TheMessageOfTheDayIsDownloadedInTheChosenLanguage()
+	public void TheMessageOfTheDayIsDownloadedInTheChosenLanguage()
 	{
 		Host.Boot("Menu");
 		for (int i = 0; i < 500 && T("MOTD") == ""; i++) { Thread.Sleep(10); Engine.Frame(); }
@@ -136,7 +136,7 @@ public class IntroMenuTests
 	}
 
 	[Fact]
-	public void J6_DraggingPooliUnlocksPuppetMasterOnceAndSheDancesTowardTheCarrot()
+	public void DraggingPooliUnlocksPuppetMasterOnceAndSheDancesTowardTheCarrot()
 	{
 		Host.Boot("Menu");
 		Transform head = GameObject.Find("Head").transform, carrot = GameObject.Find("Carrot").transform;
@@ -165,7 +165,7 @@ public class IntroMenuTests
 	}
 
 	[Fact]
-	public void J7_TheMenuSignsInOnlineKeepsTheSessionAndReadsHeldAchievements()
+	public void TheMenuSignsInOnlineKeepsTheSessionAndReadsHeldAchievements()
 	{
 		var log = new List<string>();
 		Engine.Log = log.Add;
@@ -191,7 +191,7 @@ public class IntroMenuTests
 	}
 
 	[Fact]
-	public void J8_StatisticsShowTheRecordsTheThreeBoardsAndTheAchievementsHeld()
+	public void StatisticsShowTheRecordsTheThreeBoardsAndTheAchievementsHeld()
 	{
 		Host.Boot("Menu");
 		Run("frames 5");

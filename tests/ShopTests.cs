@@ -8,8 +8,8 @@ using UnityEngine.UI;
 using Xunit;
 using static Play;
 
-// The bullet shop (J12), customizing (J13), buying lives (J14), video ads and analytics (J15), the debug cheats and
-// the small helpers of the duel (J20), then the rules they rest on.
+// The bullet shop, customizing, buying lives, video ads and analytics, the debug cheats and
+// the small helpers of the duel, then the rules they rest on.
 public class ShopTests
 {
 	// The next duel, seeded as the first, once the player is signed in: Rules reads PlayingOnline when it starts.

@@ -7,7 +7,7 @@ using UnityEngine;
 using Xunit;
 using static Play;
 
-// Versus (J17) and the online match (J19), then the rules they rest on. Player 1 stands on the left and taps the
+// Versus and the online match, then the rules they rest on. Player 1 stands on the left and taps the
 // right half, player 2 the other way round; (6, -1.2) is player 2's chest, (5.1, 0.5) his gun hand, (0.5, 3) the bulb.
 public class VersusMatchTests
 {
