@@ -718,465 +718,465 @@ public class Setup : MonoBehaviour {
 		// Only active Text objects are found, so panels opened later get translated on the first
 		// frame after they become visible.
 		Texts = FindObjectsOfType<Text>();
-		foreach (Text Text in Texts)
+		foreach (Text text in Texts)
 		{
 			if (PlayerPrefs.GetString("Language")=="Russian")
 			{
-				switch (Text.text)
+				switch (text.text)
 				{
 					case "CLASSIC":
-						Text.text = "ИГРА НА РЕКОРД";
+						text.text = "ИГРА НА РЕКОРД";
 						break;
 					case "BOTTLES":
-						Text.text = "БУТЫЛКИ";
+						text.text = "БУТЫЛКИ";
 						break;
 					case "HI-SCORES":
-						Text.text = "ТОП ЗА ВСЕ ВРЕМЯ";
+						text.text = "ТОП ЗА ВСЕ ВРЕМЯ";
 						break;
 					case "TOP WAVES":
-						Text.text = "ТОП ВОЛН";
+						text.text = "ТОП ВОЛН";
 						break;
 					case "MONTHLY":
-						Text.text = "ТОП ЗА МЕСЯЦ";
+						text.text = "ТОП ЗА МЕСЯЦ";
 						break;
 					case "LEVEL":
-						Text.text = "УРОВЕНЬ";
+						text.text = "УРОВЕНЬ";
 						break;
 					case "WAVE":
-						Text.text = "ВОЛНА";
+						text.text = "ВОЛНА";
 						break;
 					case "PLAY":
-						Text.text = "ИГРАТЬ";
+						text.text = "ИГРАТЬ";
 						break;
 					case "VERSUS":
-						Text.text = "ПОЕДИНОК";
+						text.text = "ПОЕДИНОК";
 						break;
 					case "SETTINGS":
-						Text.text = "НАСТРОЙКИ";
+						text.text = "НАСТРОЙКИ";
 						break;
 					case "STATISTICS":
-						Text.text = "СТАТИСТИКА";
+						text.text = "СТАТИСТИКА";
 						break;
 					case "LEADERBOARDS":
-						Text.text = "ТАБЛИЦЫ РЕКОРДОВ";
+						text.text = "ТАБЛИЦЫ РЕКОРДОВ";
 						break;
 					case "ACHIEVEMENTS":
-						Text.text = "ДОСТИЖЕНИЯ";
+						text.text = "ДОСТИЖЕНИЯ";
 						break;
 					case "CREDITS":
-						Text.text = "АВТОРЫ";
+						text.text = "АВТОРЫ";
 						break;
 					case "EXIT":
-						Text.text = "ВЫХОД";
+						text.text = "ВЫХОД";
 						break;
 					case "LANGUAGE":
-						Text.text = "ЯЗЫК";
+						text.text = "ЯЗЫК";
 						break;
 					// The language label starts as "ENGLISH" in the scene, so this case swaps it
 					// for the name of the current language.
 					case "ENGLISH":
-						Text.text = "РУССКИЙ";
+						text.text = "РУССКИЙ";
 						break;
 					case "CAMERA":
-						Text.text = "КАМЕРА";
+						text.text = "КАМЕРА";
 						break;
 					case "BOTH":
-						Text.text = "ОБА";
+						text.text = "ОБА";
 						break;
 					case "SOLO":
-						Text.text = "ОДИН";
+						text.text = "ОДИН";
 						break;
 					case "BLOOD":
-						Text.text = "КРОВЬ";
+						text.text = "КРОВЬ";
 						break;
 					case "SHOW":
-						Text.text = "ПОКАЗЫВАТЬ";
+						text.text = "ПОКАЗЫВАТЬ";
 						break;
 					case "HIDE":
-						Text.text = "СКРЫТЬ";
+						text.text = "СКРЫТЬ";
 						break;
 					case "AUDIO":
-						Text.text = "АУДИО";
+						text.text = "АУДИО";
 						break;
 					case "ENABLED":
-						Text.text = "ВКЛЮЧЕНО";
+						text.text = "ВКЛЮЧЕНО";
 						break;
 					case "NO MUSIC":
-						Text.text = "БЕЗ МУЗЫКИ";
+						text.text = "БЕЗ МУЗЫКИ";
 						break;
 					case "NO SOUNDS":
-						Text.text = "БЕЗ ЗВУКОВ";
+						text.text = "БЕЗ ЗВУКОВ";
 						break;
 					case "DISABLED":
-						Text.text = "ВЫКЛЮЧЕНО";
+						text.text = "ВЫКЛЮЧЕНО";
 						break;
 					case "HI-SCORE":
-						Text.text = "РЕКОРД";
+						text.text = "РЕКОРД";
 						break;
 					case "SHOTS":
-						Text.text = "ВЫСТРЕЛОВ";
+						text.text = "ВЫСТРЕЛОВ";
 						break;
 					case "INNOCENTS":
-						Text.text = "НЕВИННЫХ";
+						text.text = "НЕВИННЫХ";
 						break;
 					case "DEATHS":
-						Text.text = "СМЕРТЕЙ";
+						text.text = "СМЕРТЕЙ";
 						break;
 					case "PUBLISHED BY":
-						Text.text = "ИЗДАТЕЛЬ";
+						text.text = "ИЗДАТЕЛЬ";
 						break;
 					case "DEVELOPED BY":
-						Text.text = "РАЗРАБОТЧИК";
+						text.text = "РАЗРАБОТЧИК";
 						break;
 					case "IVAN PETROV":
-						Text.text = "ИВАН ПЕТРОВ";
+						text.text = "ИВАН ПЕТРОВ";
 						break;
 					case "SPECIAL THANKS":
-						Text.text = "ОСОБАЯ БЛАГОДАРНОСТЬ";
+						text.text = "ОСОБАЯ БЛАГОДАРНОСТЬ";
 						break;
 					case "MOM,  FRIENDS,  JOHN DOE,  PAUL SMITH,  TEA\nHEROIC LABS TEAM,  MARK BROWN,  FREESOUND.ORG":
-						Text.text = "МАМЕ,  ДРУЗЬЯМ,  ДЖОНУ ДОУ,  ПОЛУ СМИТУ,  ЧАЮ\nКОМАНДЕ HEROIC LABS,  МАРКУ БРАУНУ,  FREESOUND.ORG";
+						text.text = "МАМЕ,  ДРУЗЬЯМ,  ДЖОНУ ДОУ,  ПОЛУ СМИТУ,  ЧАЮ\nКОМАНДЕ HEROIC LABS,  МАРКУ БРАУНУ,  FREESOUND.ORG";
 						break;
 					case "BACK":
-						Text.text = "НАЗАД";
+						text.text = "НАЗАД";
 						break;
 					case "GAME ACCOUNT REGISTRATION":
-						Text.text = "РЕГИСТРАЦИЯ ИГРОВОГО АККАУНТА";
+						text.text = "РЕГИСТРАЦИЯ ИГРОВОГО АККАУНТА";
 						break;
 					case "NAME":
-						Text.text = "ИМЯ";
+						text.text = "ИМЯ";
 						break;
 					case "NICKNAME":
-						Text.text = "ПСЕВДОНИМ";
+						text.text = "ПСЕВДОНИМ";
 						break;
 					case "EMAIL":
-						Text.text = "ЭЛЕКТРОННАЯ ПОЧТА";
+						text.text = "ЭЛЕКТРОННАЯ ПОЧТА";
 						break;
 					case "PASSWORD":
-						Text.text = "ПАРОЛЬ";
+						text.text = "ПАРОЛЬ";
 						break;
 					case "REGISTER":
-						Text.text = "РЕГИСТРАЦИЯ";
+						text.text = "РЕГИСТРАЦИЯ";
 						break;
 					case "LOGIN":
-						Text.text = "ВОЙТИ";
+						text.text = "ВОЙТИ";
 						break;
 					case "PLAY AS GUEST":
-						Text.text = "ВОЙТИ КАК ГОСТЬ";
+						text.text = "ВОЙТИ КАК ГОСТЬ";
 						break;
 					case "MESSAGE SENT":
-						Text.text = "СООБЩЕНИЕ ОТПРАВЛЕНО";
+						text.text = "СООБЩЕНИЕ ОТПРАВЛЕНО";
 						break;
 					case "REGISTERED":
-						Text.text = "УЖЕ СУЩЕСТВУЕТ";
+						text.text = "УЖЕ СУЩЕСТВУЕТ";
 						break;
 					case "VERIFY FIRST":
-						Text.text = "ПОДТВЕРДИТЕ ПОЧТУ";
+						text.text = "ПОДТВЕРДИТЕ ПОЧТУ";
 						break;
 					case "Guest's":
-						Text.text = "Гостевая";
+						text.text = "Гостевая";
 						break;
 					case "LOGOUT":
-						Text.text = "ОТКЛЮЧИТЬСЯ";
+						text.text = "ОТКЛЮЧИТЬСЯ";
 						break;
 					case "CHECK YOUR EMAIL, VERIFY YOUR ACCOUNT":
-						Text.text = "ПРОВЕРЬТЕ ВАШУ ЭЛЕКТРОННУЮ ПОЧТУ И ПОДТВЕРДИТЕ АККАУНТ";
+						text.text = "ПРОВЕРЬТЕ ВАШУ ЭЛЕКТРОННУЮ ПОЧТУ И ПОДТВЕРДИТЕ АККАУНТ";
 						break;
 					case "ENTER YOUR PASSWORD":
-						Text.text = "ВВЕДИТЕ ВАШ ПАРОЛЬ";
+						text.text = "ВВЕДИТЕ ВАШ ПАРОЛЬ";
 						break;
 					case "ENTER A VALID EMAIL ADDRESS":
-						Text.text = "НЕВЕРНО УКАЗАНА ЭЛЕКТРОННАЯ ПОЧТА";
+						text.text = "НЕВЕРНО УКАЗАНА ЭЛЕКТРОННАЯ ПОЧТА";
 						break;
 					case "ERROR LOADING GAMER PROFILE OR IT DOESN'T EXISTS":
-						Text.text = "ОШИБКА ПРИ ЗАГРУЗКЕ ПРОФИЛЯ ИЛИ ТАКОГО АККАУНТА НЕ СУЩЕСТВУЕТ";
+						text.text = "ОШИБКА ПРИ ЗАГРУЗКЕ ПРОФИЛЯ ИЛИ ТАКОГО АККАУНТА НЕ СУЩЕСТВУЕТ";
 						break;
 					case "THE EMAIL ALREADY HAS BEEN REGISTERED":
-						Text.text = "ДАННАЯ ЭЛЕКТРОННАЯ ПОЧТА УЖЕ БЫЛА ЗАРЕГИСТРИРОВАНА";
+						text.text = "ДАННАЯ ЭЛЕКТРОННАЯ ПОЧТА УЖЕ БЫЛА ЗАРЕГИСТРИРОВАНА";
 						break;
 					case "ENTER A PASSWORD":
-						Text.text = "ВВЕДИТЕ ПАРОЛЬ";
+						text.text = "ВВЕДИТЕ ПАРОЛЬ";
 						break;
 					case "ENTER YOUR NAME":
-						Text.text = "ВВЕДИТЕ ВАШЕ ИМЯ";
+						text.text = "ВВЕДИТЕ ВАШЕ ИМЯ";
 						break;
 					case "ENTER YOUR NICKNAME":
-						Text.text = "ВВЕДИТЕ ВАШ ПСЕВДОНИМ";
+						text.text = "ВВЕДИТЕ ВАШ ПСЕВДОНИМ";
 						break;
 					case "WRONG PASSWORD":
-						Text.text = "НЕВЕРНЫЙ ПАРОЛЬ";
+						text.text = "НЕВЕРНЫЙ ПАРОЛЬ";
 						break;
 					case "NICKNAME MUST BE 3-32 CHARACTERS AND CAN'T CONTAIN ANY SPECIAL SYMBOLS OR SPACES":
-						Text.text = "ПСЕВДОНИМ ДОЛЖЕН СОДЕРЖАТЬ ОТ 3 ДО 32 СИМВОЛОВ (ОСОБЫЕ СИМВОЛЫ ЗАПРЕЩЕНЫ)";
+						text.text = "ПСЕВДОНИМ ДОЛЖЕН СОДЕРЖАТЬ ОТ 3 ДО 32 СИМВОЛОВ (ОСОБЫЕ СИМВОЛЫ ЗАПРЕЩЕНЫ)";
 						break;
 					case "THE NICKNAME IS ALREADY IN USE":
-						Text.text = "ТАКОЙ ПСЕВДОНИМ УЖЕ СУЩЕСТВУЕТ, ВВЕДИТЕ ДРУГОЙ";
+						text.text = "ТАКОЙ ПСЕВДОНИМ УЖЕ СУЩЕСТВУЕТ, ВВЕДИТЕ ДРУГОЙ";
 						break;
 					case "LOADING":
-						Text.text = "ЗАГРУЗКА";
+						text.text = "ЗАГРУЗКА";
 						break;
 					case "SAVING":
-						Text.text = "СОХРАНЕНИЕ";
+						text.text = "СОХРАНЕНИЕ";
 						break;
 					case "CUSTOMIZE":
-						Text.text = "УКРАШЕНИЯ";
+						text.text = "УКРАШЕНИЯ";
 						break;
 					case "ACHIEVEMENT UNLOCKED!":
-						Text.text = "ОТКРЫТО ДОСТИЖЕНИЕ!";
+						text.text = "ОТКРЫТО ДОСТИЖЕНИЕ!";
 						break;
 					case "PUPPET MASTER":
-						Text.text = "КУКЛОВОД";
+						text.text = "КУКЛОВОД";
 						break;
 					case "Grab Pooli in the main menu.":
-						Text.text = "Схватить Пули в главном меню.";
+						text.text = "Схватить Пули в главном меню.";
 						break;
 					case "WELCOME TO DEUL":
-						Text.text = "ДОБРО ПОЖАЛОВАТЬ";
+						text.text = "ДОБРО ПОЖАЛОВАТЬ";
 						break;
 					case "WHAT WOULD BE YOUR NEXT STEP?":
-						Text.text = "КАКОВ БУДЕТ ВАШ СЛЕДУЮЩИЙ ШАГ?";
+						text.text = "КАКОВ БУДЕТ ВАШ СЛЕДУЮЩИЙ ШАГ?";
 						break;
 					case "ARE YOU SURE?":
-						Text.text = "ВЫ УВЕРЕНЫ?";
+						text.text = "ВЫ УВЕРЕНЫ?";
 						break;
 					case "PLAYING AS GUEST WON'T ALLOW\nYOU TO SAVE YOUR ACCOUNT DATA\nBETWEEN DEVICES":
-						Text.text = "ПРИ ВХОДЕ В КАЧЕСТВЕ ГОСТЯ\nВАШИ ДАННЫЕ НЕ БУДУТ\nСВЯЗАНЫ МЕЖДУ УСТРОЙСТВАМИ";
+						text.text = "ПРИ ВХОДЕ В КАЧЕСТВЕ ГОСТЯ\nВАШИ ДАННЫЕ НЕ БУДУТ\nСВЯЗАНЫ МЕЖДУ УСТРОЙСТВАМИ";
 						break;
 					case "I'VE CHANGED MY MIND":
-						Text.text = "ВЕРНУТЬСЯ";
+						text.text = "ВЕРНУТЬСЯ";
 						break;
 					case "YES":
-						Text.text = "ДА";
+						text.text = "ДА";
 						break;
 				}			
 			}
 			else if (PlayerPrefs.GetString("Language")=="Portuguese")
 			{
-				switch (Text.text)
+				switch (text.text)
 				{
 					case "CLASSIC":
-						Text.text = "CLÁSSICO";
+						text.text = "CLÁSSICO";
 						break;
 					case "BOTTLES":
-						Text.text = "GARRAFAS";
+						text.text = "GARRAFAS";
 						break;
 					case "HI-SCORES":
-						Text.text = "TOP PONTUAÇÃO MÁXIMA";
+						text.text = "TOP PONTUAÇÃO MÁXIMA";
 						break;
 					case "TOP WAVES":
-						Text.text = "TOP ONDAS";
+						text.text = "TOP ONDAS";
 						break;
 					case "MONTHLY":
-						Text.text = "MENSAL";
+						text.text = "MENSAL";
 						break;
 					case "LEVEL":
-						Text.text = "NÍVEL";
+						text.text = "NÍVEL";
 						break;
 					case "WAVE":
-						Text.text = "ONDA";
+						text.text = "ONDA";
 						break;
 					case "PLAY":
-						Text.text = "JOGAR";
+						text.text = "JOGAR";
 						break;
 					case "VERSUS":
-						Text.text = "CONTRA";
+						text.text = "CONTRA";
 						break;
 					case "SETTINGS":
-						Text.text = "CONFIGURAÇÕES";
+						text.text = "CONFIGURAÇÕES";
 						break;
 					case "STATISTICS":
-						Text.text = "ESTATÍSTICAS";
+						text.text = "ESTATÍSTICAS";
 						break;
 					case "LEADERBOARDS":
-						Text.text = "LÍDERES";
+						text.text = "LÍDERES";
 						break;
 					case "ACHIEVEMENTS":
-						Text.text = "CONQUISTAS";
+						text.text = "CONQUISTAS";
 						break;
 					case "CREDITS":
-						Text.text = "CRÉDITOS";
+						text.text = "CRÉDITOS";
 						break;
 					case "EXIT":
-						Text.text = "SAIR";
+						text.text = "SAIR";
 						break;
 					case "LANGUAGE":
-						Text.text = "IDIOMA";
+						text.text = "IDIOMA";
 						break;
 					case "ENGLISH":
-						Text.text = "PORTUGUÊS";
+						text.text = "PORTUGUÊS";
 						break;
 					case "CAMERA":
-						Text.text = "CAMERA";
+						text.text = "CAMERA";
 						break;
 					case "BOTH":
-						Text.text = "AMBOS";
+						text.text = "AMBOS";
 						break;
 					case "SOLO":
-						Text.text = "SOLO";
+						text.text = "SOLO";
 						break;
 					case "BLOOD":
-						Text.text = "SANGUE";
+						text.text = "SANGUE";
 						break;
 					case "SHOW":
-						Text.text = "MOSTRAR";
+						text.text = "MOSTRAR";
 						break;
 					case "HIDE":
-						Text.text = "ESCONDER";
+						text.text = "ESCONDER";
 						break;
 					case "AUDIO":
-						Text.text = "AUDIO";
+						text.text = "AUDIO";
 						break;
 					case "ENABLED":
-						Text.text = "ATIVADO";
+						text.text = "ATIVADO";
 						break;
 					case "NO MUSIC":
-						Text.text = "SEM MÚSICA";
+						text.text = "SEM MÚSICA";
 						break;
 					case "NO SOUNDS":
-						Text.text = "SEM SOM";
+						text.text = "SEM SOM";
 						break;
 					case "DISABLED":
-						Text.text = "DESATIVADO";
+						text.text = "DESATIVADO";
 						break;
 					case "HI-SCORE":
 						// This Portuguese label also gets a smaller font size so the longer text
 						// fits.
-						Text.fontSize = 40;
-						Text.text = "PONTUAÇÃO MÁX.";
+						text.fontSize = 40;
+						text.text = "PONTUAÇÃO MÁX.";
 						break;
 					case "SHOTS":
-						Text.text = "TIROS";
+						text.text = "TIROS";
 						break;
 					case "INNOCENTS":
-						Text.text = "INOCENTES";
+						text.text = "INOCENTES";
 						break;
 					case "DEATHS":
-						Text.text = "MORTES";
+						text.text = "MORTES";
 						break;
 					case "PUBLISHED BY":
-						Text.text = "PUBLICADO POR";
+						text.text = "PUBLICADO POR";
 						break;
 					case "DEVELOPED BY":
-						Text.text = "DESENVOLVIDO POR";
+						text.text = "DESENVOLVIDO POR";
 						break;
 					case "SPECIAL THANKS":
-						Text.text = "AGRADECIMENTOS ESPECIAIS";
+						text.text = "AGRADECIMENTOS ESPECIAIS";
 						break;
 					case "MOM,  FRIENDS,  JOHN DOE,  PAUL SMITH,  TEA\nHEROIC LABS TEAM,  MARK BROWN,  FREESOUND.ORG":
-						Text.text = "MAMÃE,  AMIGOS,  JOHN DOE,  PAUL SMITH,  TEA\nHEROIC LABS TEAM,  MARK BROWN,  FREESOUND.ORG";
+						text.text = "MAMÃE,  AMIGOS,  JOHN DOE,  PAUL SMITH,  TEA\nHEROIC LABS TEAM,  MARK BROWN,  FREESOUND.ORG";
 						break;
 					case "BACK":
-						Text.text = "VOLTAR";
+						text.text = "VOLTAR";
 						break;
 					case "GAME ACCOUNT REGISTRATION":
-						Text.text = "REGISTRO DA CONTA DO JOGO";
+						text.text = "REGISTRO DA CONTA DO JOGO";
 						break;
 					case "NAME":
-						Text.text = "NOME";
+						text.text = "NOME";
 						break;
 					case "NICKNAME":
-						Text.text = "APELIDO";
+						text.text = "APELIDO";
 						break;
 					case "EMAIL":
-						Text.text = "EMAIL";
+						text.text = "EMAIL";
 						break;
 					case "PASSWORD":
-						Text.text = "SENHA";
+						text.text = "SENHA";
 						break;
 					case "REGISTER":
-						Text.text = "CADASTRAR";
+						text.text = "CADASTRAR";
 						break;
 					case "LOGIN":
-						Text.text = "LOGIN";
+						text.text = "LOGIN";
 						break;
 					case "PLAY AS GUEST":
-						Text.text = "JOGAR COMO CONVIDADO";
+						text.text = "JOGAR COMO CONVIDADO";
 						break;
 					case "MESSAGE SENT":
-						Text.text = "MENSAGEM ENVIADA";
+						text.text = "MENSAGEM ENVIADA";
 						break;
 					case "REGISTERED":
-						Text.text = "JÁ REGISTRADO";
+						text.text = "JÁ REGISTRADO";
 						break;
 					case "VERIFY FIRST":
-						Text.text = "VERIFIQUE PRIMEIRO EMAIL";
+						text.text = "VERIFIQUE PRIMEIRO EMAIL";
 						break;
 					case "Guest's":
-						Text.text = "Clientes do";
+						text.text = "Clientes do";
 						break;
 					case "LOGOUT":
-						Text.text = "LOGOUT";
+						text.text = "LOGOUT";
 						break;
 					case "CHECK YOUR EMAIL, VERIFY YOUR ACCOUNT":
-						Text.text = "CONFIRA SEU EMAIL, CONFIRA SUA CONTA";
+						text.text = "CONFIRA SEU EMAIL, CONFIRA SUA CONTA";
 						break;
 					case "ENTER YOUR PASSWORD":
-						Text.text = "INSIRA SUA SENHA";
+						text.text = "INSIRA SUA SENHA";
 						break;
 					case "ENTER A VALID EMAIL ADDRESS":
-						Text.text = "INSIRA UM EMAIL VÁLIDO";
+						text.text = "INSIRA UM EMAIL VÁLIDO";
 						break;
 					case "ERROR LOADING GAMER PROFILE OR IT DOESN'T EXISTS":
-						Text.text = "ERRO AO CARREGAR PERFIL DO JOGADOR OU PERFIL INEXISTENTE";
+						text.text = "ERRO AO CARREGAR PERFIL DO JOGADOR OU PERFIL INEXISTENTE";
 						break;
 					case "THE EMAIL ALREADY HAS BEEN REGISTERED":
-						Text.text = "ESTE EMAIL JÁ FOI CADASTRADO";
+						text.text = "ESTE EMAIL JÁ FOI CADASTRADO";
 						break;
 					case "ENTER A PASSWORD":
-						Text.text = "INSIRA A SENHA";
+						text.text = "INSIRA A SENHA";
 						break;
 					case "ENTER YOUR NAME":
-						Text.text = "INSIRA SEU NOME";
+						text.text = "INSIRA SEU NOME";
 						break;
 					case "ENTER YOUR NICKNAME":
-						Text.text = "INSIRA SEU APELIDO";
+						text.text = "INSIRA SEU APELIDO";
 						break;
 					case "WRONG PASSWORD":
-						Text.text = "SENHA INCORRETA";
+						text.text = "SENHA INCORRETA";
 						break;
 					case "NICKNAME MUST BE 3-32 CHARACTERS AND CAN'T CONTAIN ANY SPECIAL SYMBOLS OR SPACES":
-						Text.text = "APELIDO PRECISA TER ENTRE 3\u00AD32 CARACTERES E NÃO PODE CONTER SIMBOLOS OU ESPAÇOS EM BRANCO";
+						text.text = "APELIDO PRECISA TER ENTRE 3\u00AD32 CARACTERES E NÃO PODE CONTER SIMBOLOS OU ESPAÇOS EM BRANCO";
 						break;
 					case "THE NICKNAME IS ALREADY IN USE":
-						Text.text = "O APELIDO É JÁ EM USO";
+						text.text = "O APELIDO É JÁ EM USO";
 						break;
 					case "LOADING":
-						Text.text = "CARREGANDO";
+						text.text = "CARREGANDO";
 						break;
 					case "SAVING":
-						Text.text = "SALVAMENTO";
+						text.text = "SALVAMENTO";
 						break;
 					case "CUSTOMIZE":
-						Text.text = "CUSTOMIZAR";
+						text.text = "CUSTOMIZAR";
 						break;
 					case "ACHIEVEMENT UNLOCKED!":
-						Text.text = "CONQUISTA DESBLOQUEADA!";
+						text.text = "CONQUISTA DESBLOQUEADA!";
 						break;
 					case "PUPPET MASTER":
 						// Non-breaking spaces keep these Portuguese strings from being split
 						// across lines.
-						Text.text = "MESTRE\u00A0DOS\u00A0BONECOS";
+						text.text = "MESTRE\u00A0DOS\u00A0BONECOS";
 						break;
 					case "Grab Pooli in the main menu.":
-						Text.text = "Pegue\u00A0Pooli\u00A0no\u00A0menu\u00A0principal.";
+						text.text = "Pegue\u00A0Pooli\u00A0no\u00A0menu\u00A0principal.";
 						break;
 					case "WELCOME TO DEUL":
-						Text.text = "BEM-VINDO AO DEUL";
+						text.text = "BEM-VINDO AO DEUL";
 						break;
 					case "WHAT WOULD BE YOUR NEXT STEP?":
-						Text.text = "QUAL SERIA O SEU PRÓXIMO PASSO?";
+						text.text = "QUAL SERIA O SEU PRÓXIMO PASSO?";
 						break;
 					case "ARE YOU SURE?":
-						Text.text = "VOCÊ TEM CERTEZA?";
+						text.text = "VOCÊ TEM CERTEZA?";
 						break;
 					case "PLAYING AS GUEST WON'T ALLOW\nYOU TO SAVE YOUR ACCOUNT DATA\nBETWEEN DEVICES":
-						Text.text = "JOGANDO AS VISITAS NÃO VAI PERMITIR\nQUE VOCÊ SALVE SUA CONTA\nDE DADOS ENTRE DISPOSITIVOS";
+						text.text = "JOGANDO AS VISITAS NÃO VAI PERMITIR\nQUE VOCÊ SALVE SUA CONTA\nDE DADOS ENTRE DISPOSITIVOS";
 						break;
 					case "I'VE CHANGED MY MIND":
-						Text.text = "VOLTAR";
+						text.text = "VOLTAR";
 						break;
 					case "YES":
-						Text.text = "SIM";
+						text.text = "SIM";
 						break;
 				}			
 			}
